@@ -1,0 +1,112 @@
+using System;
+using System.IO;
+using EssentialDataTools.Signatures;
+using EssentialDataTools.Signatures.Signatures;
+using FileRecoveryWizard.Controls.Preview;
+using FileRecoveryWizard.Controls;
+using FileRecoveryWizard.Controls.FileTypesStep;
+
+namespace FileRecoveryWizard.Controls.Preview
+{
+    class SignatureTypeDetect
+    {
+        public enum FileType
+        {
+            PictureBoxSupport,
+            Html,
+            Text,
+            Uncnown
+        }
+
+        /// <summary>
+        /// Returns Uncnown and an empty outSign when nothing matches or when any exception is
+        /// thrown. Exceptions are logged, not rethrown. Seek and Read move the position of str.
+        /// </summary>
+        public static FileType GetFileType(MemoryStream str, ucPreview.FSInfo fsinfo, out FileSignatures outSign)
+        {
+            FileType fType = FileType.Uncnown;
+            outSign = new FileSignatures();
+
+            try
+            {
+                // SignatureID 0 means no signature is stored, so every preview signature is tried.
+                // Otherwise the stored one is looked up, and a missing key ends in the catch.
+                if (fsinfo.fi.SignatureID == 0)
+                {
+                    foreach (FileSignatures signToCheck in foto.Signatures.PreviewSignatureList.Values)
+                    {
+                        // A set matches only if every part lies inside the stream and equals its
+                        // bytes. The first matching set, in the list's enumeration order, wins.
+                        bool isoutOff = false;
+                        foreach (Signature sign in signToCheck.signatures)
+                        {
+                            if (sign.offset + sign.bytes.Length / 2 > str.Length)
+                                isoutOff = true;
+                            else
+                            {
+                                byte[] arrByteToTest = new byte[sign.bytes.Length];
+                                str.Seek(sign.offset, SeekOrigin.Begin);
+                                str.Read(arrByteToTest, 0, arrByteToTest.Length);
+                                for (int i = 0; i < arrByteToTest.Length; i++)
+                                {
+                                    if (arrByteToTest[i] != sign.bytes[i])
+                                    {
+                                        isoutOff = true;
+                                        break;
+                                    }
+                                }
+
+                                if (isoutOff)
+                                    break;
+                            }
+                        }
+                        if (!isoutOff)
+                        {
+                            outSign = signToCheck;
+                            return GetType(signToCheck.extension);
+                        }
+                    }
+                }
+                else
+                {
+                    outSign = foto.Signatures.PreviewSignatureList[fsinfo.fi.SignatureID];
+                    return GetType(foto.Signatures.PreviewSignatureList[fsinfo.fi.SignatureID].extension);
+                }
+            }
+            catch (Exception ex)
+            {
+                frmMain.myForm.mylog.CreateMessage(ex.ToString(), FileRecoveryWizard.Classes.Log.LogType.error);
+            }
+
+            return fType;
+        }
+
+        private static SignatureTypeDetect.FileType GetType(string ext)
+        {
+            FileType fType = FileType.Uncnown;
+
+            // The comparison is case-sensitive, so ".JPG" gives Uncnown.
+            switch (ext)
+            {
+                case ".bmp":
+                case ".png":
+                case ".gif":
+                case ".jpg":
+                case ".jpeg":
+                case ".ico":
+                    fType = FileType.PictureBoxSupport;
+                    break;
+                case ".htm":
+                case ".html":
+                    fType = FileType.Html;
+                    break;
+                default:
+                    fType = FileType.Uncnown;
+                    break;
+            }
+
+            return fType;
+        }
+
+    }
+}
