@@ -5,7 +5,7 @@ using System.Text;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Management;
-using Common;
+using TestEDT;
 
 namespace FileRecoveryWizard
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using FileRecoveryWizard;
-using TestNORREMEX;
+using TestEDT;
 
 namespace FileRecoveryWizard
 {
@@ -13,7 +13,7 @@ namespace FileRecoveryWizard
         /// <summary>
         /// class that helps to get files, disk etc
         /// </summary>
-        public Dictionary<UInt64, FileInformation> Helper(Object o, out TestNORREMEX.FileSystem FS_total, out Int64 drvSize, out Int32 drvSectorSize)
+        public Dictionary<UInt64, FileInformation> Helper(Object o, out TestEDT.FileSystem FS_total, out Int64 drvSize, out Int32 drvSectorSize)
         {
             if (o == null)
             {
@@ -43,10 +43,10 @@ namespace FileRecoveryWizard
                 frmMain.myForm.mylog.CreateMessage(string.Format("bps: {0}", fspol.BytesPerSector), Classes.Log.LogType.system);
                 frmMain.myForm.mylog.CreateMessage(string.Format("len: {0}", fspol.Length), Classes.Log.LogType.system);
                 frmMain.myForm.mylog.CreateMessage(string.Format("ofs: {0}", fspol.Offset), Classes.Log.LogType.system);
-                TestNORREMEX.FileSystem fs;
+                TestEDT.FileSystem fs;
 
                 frmMain.myForm.mylog.CreateMessage(string.Format("path {0}, offset {1}, length {2}", fspol.Path, fspol.Offset, fspol.Length), Classes.Log.LogType.system);
-                fs = TestNORREMEX.FileSystem.GetFileSystem(fspol.Path, fspol.Offset, fspol.Length);
+                fs = TestEDT.FileSystem.GetFileSystem(fspol.Path, fspol.Offset, fspol.Length);
                 frmMain.myForm.mylog.CreateMessage(fs.GetType().Name, Classes.Log.LogType.system);
                 FS_total = fs;
 

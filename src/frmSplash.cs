@@ -6,6 +6,7 @@ using FileRecoveryWizard.Properties;
 using System.Xml;
 using Timer=System.Windows.Forms.Timer;
 using System.Collections.Generic;
+using FileTypesStep = FileRecoveryWizard.Controls.FileTypesStep;
 
 namespace FileRecoveryWizard 
 {

@@ -280,7 +280,7 @@ namespace FileRecoveryWizard.Finding
         /// <summary>
         /// Every ticked attribute must be set (AND). With none ticked, every file passes.
         /// </summary>
-        private bool IsAttr(FAT.Attributes attr)
+        private bool IsAttr(TestEDT.FAT.Attributes attr)
         {
             bool isAttr = true;
             if (findcontent.checkBoxArch.Checked)

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Windows.Forms;
-using RenveTec;
+using TestEDT;
 using FileRecoveryWizard.Classes;
 using FileRecoveryWizard.Controls;
 using FileRecoveryWizard.Registration;

@@ -5,8 +5,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using RenveTec;
-using RenveTec.FAT;
+using TestEDT;
+using TestEDT.FAT;
 
 namespace FileRecoveryWizard.Controls.FileProperties
 {

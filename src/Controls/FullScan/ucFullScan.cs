@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using BraviRex;
 using FileRecoveryWizard.Classes;
 using FileRecoveryWizard.Classes.FullScanClasses;
-using RenveTec;
+using TestEDT;
 using RenveTec.Types;
 using System.Drawing;
 using System.Threading;
@@ -207,17 +207,17 @@ namespace FileRecoveryWizard.Controls.FullScan
                 lblProgress.Text = Constants.FullScan_ScanCompleted;
                 //создаём корень папки для полного сканирования
                 //если корня нет, то его нужно создать
-                RenveTec.FileInformation fi;
+                TestEDT.FileInformation fi;
                 // 333 is the full-scan root under parent 1 and 888 its single results folder. The
                 // root is created only if absent, but 888 is added unconditionally.
                 if (!drvExplorer.FullElements.ContainsKey(333))
                 {
-                    fi = new RenveTec.FileInformation();
+                    fi = new TestEDT.FileInformation();
                     fi.ParentDirectoryID = 1;
                     fi.FileReference = 333;
                     drvExplorer.FullElements.Add(333, fi);
                 }
-                fi = new RenveTec.FileInformation() { FileReference = 888, ParentDirectoryID = 333, Name = Constants.FullScan_FolderForFullScanFiles, IsFile = false };
+                fi = new TestEDT.FileInformation() { FileReference = 888, ParentDirectoryID = 333, Name = Constants.FullScan_FolderForFullScanFiles, IsFile = false };
                 drvExplorer.FullElements.Add(888, fi);
                 drvExplorer.FullElements[333].ReservedFilesInFolder.Add(888);
 
@@ -228,7 +228,7 @@ namespace FileRecoveryWizard.Controls.FullScan
                 {
                     if (!drvExplorer.FullElements.ContainsKey(drvExplorer.MaxID + fileInfo.SectorNumber))
                     {
-                        fi = new RenveTec.FileInformation()
+                        fi = new TestEDT.FileInformation()
                         {
                             Name = string.Format(Constants.FullScan_Sector, fileInfo.SectorNumber.ToString().PadLeft(drvExplorer.FS_total.TotalSectors.ToString().Length, '0')),
                             ParentDirectoryID = 888,
@@ -240,7 +240,7 @@ namespace FileRecoveryWizard.Controls.FullScan
                     // A file reference already in the tree is not added a second time.
                     if (!drvExplorer.FullElements.ContainsKey(fileInfo.FileReference))
                     {
-                        fi = new RenveTec.FileInformation() 
+                        fi = new TestEDT.FileInformation() 
                         { 
                             Name=fileInfo.FileName,
                             FileReference = fileInfo.FileReference,

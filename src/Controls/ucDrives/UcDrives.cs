@@ -7,9 +7,8 @@ using System.Collections.Generic;
 using _explorer.Tree;
 using _explorer.Tree.NodeControls;
 using System.IO;
-using FileRecoveryWizard.Classes.Log;
 using FileRecoveryWizard.Classes;
-using FileRescueLib;
+using TestEDT;
 
 namespace FileRecoveryWizard.Controls.ucDrives
 {
@@ -149,11 +148,11 @@ namespace FileRecoveryWizard.Controls.ucDrives
             {
                 if (cancel) return null;
 
-                if (fse.Type == FileSystemElement.FileSystemType.PhDrive)
+                if (fse.Type == FileSystemElement.FileSystemType.PhysDrive)
                 {
                     PhysDrive = new MyNode(fse.Name);
                     PhysDrive.Image = frmMain.myForm.imageListTreeView.Images[0];
-                    PhysDrive.Size = Utils.BytesToStr((long)(fse as PhysicalDrive).Size);
+                    PhysDrive.Size = Utils.BytesToStr((long)(fse as PhysDrive).Size);
                     PhysDrive.Tag = fse;
 
                     foreach (FileSystemElement f in fse.Children)
