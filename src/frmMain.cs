@@ -13,6 +13,7 @@ namespace FileRecoveryWizard
     public class frmMain : Form
     {
         public static frmMain myForm;
+        public static Wizard wizard;
         public Log mylog = new Log();
 
         public Panel pnlSplash;
@@ -40,12 +41,18 @@ namespace FileRecoveryWizard
             btnClose.Text = Constants.wClose1;
             for (int i = 0; i < 13; i++)
                 imageListTreeView.Images.Add(new Bitmap(16, 16));
-            pnlSplash.Width = 147;
-            leftSplash1.SetSize(true);
-            StepName.StepName = Constants.StepWelcomeName;
-            BottomText.BottomText = Constants.StepWelcomeBottomText;
-            pnlContent.Controls.Add(new FileRecoveryWizard.Controls.Welcome.ucWelcome());
-            btnBack.Enabled = false;
+            wizard = new Wizard();
+            wizard.Step = 1;
+        }
+
+        private void btnBack_Click(object sender, EventArgs e)
+        {
+            wizard.Step--;
+        }
+
+        private void btnNext_Click(object sender, EventArgs e)
+        {
+            wizard.Step++;
         }
 
         private void btnClose_Click(object sender, EventArgs e)
@@ -97,6 +104,8 @@ namespace FileRecoveryWizard
             this.btnClose.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             this.btnClose.Location = new Point(692, 44);
             this.btnClose.Size = new Size(90, 25);
+            this.btnBack.Click += new EventHandler(this.btnBack_Click);
+            this.btnNext.Click += new EventHandler(this.btnNext_Click);
             this.btnClose.Click += new EventHandler(this.btnClose_Click);
             this.pnlBottom.Controls.Add(this.btnBack);
             this.pnlBottom.Controls.Add(this.btnNext);

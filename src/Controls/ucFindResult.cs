@@ -214,7 +214,7 @@ namespace FileRecoveryWizard.Controls
 							}
 							else if (fileInformation.IsFile)
 							{
-								e.Item.SubItems.Add(FileRecoveryWizard.Controls.Utils.BytesToStr(fileInformation.Size));
+								e.Item.SubItems.Add(Utils.BytesToStr(fileInformation.Size));
 							}
 							else
 							{

@@ -1,7 +1,8 @@
 using System;
 using System.IO;
-using EssentialDataTools.Signatures;
-using EssentialDataTools.Signatures.Signatures;
+using BraviRex.Signatures;
+using static BraviRex.Signatures.Signatures;
+using foto = FileRecoveryWizard.Controls.FileTypesStep.foto;
 using FileRecoveryWizard.Controls.Preview;
 using FileRecoveryWizard.Controls;
 using FileRecoveryWizard.Controls.FileTypesStep;

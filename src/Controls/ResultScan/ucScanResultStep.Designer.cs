@@ -17,7 +17,7 @@ namespace FileRecoveryWizard.Controls.ResultScan
 
         private void InitializeComponent()
         {
-            this.ucDriveExplorer1 = new FileRecoveryWizard.Controls.DriveExplorer.ucDriveExplorer();
+            this.ucDriveExplorer1 = new FileRecoveryWizard.Controls.ucDriveExplorer();
             this.SuspendLayout();
             // 
             // ucDriveExplorer1
@@ -47,6 +47,6 @@ namespace FileRecoveryWizard.Controls.ResultScan
 
         #endregion
 
-        public FileRecoveryWizard.Controls.DriveExplorer.ucDriveExplorer ucDriveExplorer1;
+        public FileRecoveryWizard.Controls.ucDriveExplorer ucDriveExplorer1;
     }
 }

@@ -22,14 +22,14 @@ namespace FileRecoveryWizard.Controls.ucDrives
             InitializeComponent();
             // frmMain.myForm must already exist when this control is constructed.
             frmMain.myForm.FormClosed += new FormClosedEventHandler(myForm_FormClosed);
+            try
+            {
             //Defining our management scope for our listening for events operation
             ManagementOperationObserver observer = new ManagementOperationObserver();
             ManagementScope scope = new ManagementScope(@"root\CIMV2");
             scope.Options.EnablePrivileges = true;
             // If the watcher cannot be created or started, nothing is logged and the page simply
             // gets no automatic rescans. The Rescan menu item still works.
-            try
-            {
                 //Creates our WHERE type query (Watch for this event within that time period using that condition)
                 WqlEventQuery query = new WqlEventQuery();
                 // __InstanceOperationEvent covers creation, deletion and modification, so any

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace FileRecoveryWizard.Controls.Log
+{
+    public class ucLog : UserControl
+    {
+    }
+}

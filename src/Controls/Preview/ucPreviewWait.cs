@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace FileRecoveryWizard.Controls.Preview
+{
+    public class ucPreviewWait : Control
+    {
+    }
+}

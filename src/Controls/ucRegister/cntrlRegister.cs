@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace FileRecoveryWizard.Controls.ucRegister
+{
+    public class cntrlRegister : UserControl
+    {
+    }
+}
