@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+
+namespace FileRecoveryWizard.Tests
+{
+    /// <summary>
+    /// FAT images made with mkfs.fat and mtools, with known files: some kept, some deleted with
+    /// mdel, and a folder deleted with mdeltree.
+    /// </summary>
+    static class TestImages
+    {
+        public static readonly string Dir = Path.Combine(Path.GetTempPath(), "frw-tests-" + Process.GetCurrentProcess().Id);
+
+        /// <summary>Image path (as mtools names it) to content.</summary>
+        public static readonly Dictionary<string, byte[]> Files = new Dictionary<string, byte[]>
+        {
+            { "readme.txt", Text(1200, 1) },
+            { "Long File Name Document.txt", Text(5000, 2) },
+            { "DATA.BIN", Bytes(3000, 3) },
+            { "photo.png", Png(4) },
+            { "report.pdf", Concat(Encoding.ASCII.GetBytes("%PDF-1.4\n"), Text(20000, 5)) },
+            { "big.bin", Bytes(100000, 6) },
+            { "Docs/notes.txt", Text(700, 7) },
+            { "Docs/Sub Folder/deep.txt", Text(9000, 8) },
+            { "Photos/pic1.png", Png(9) },
+        };
+
+        public static readonly string[] Deleted = { "readme.txt", "Long File Name Document.txt", "Docs/notes.txt", "Photos/pic1.png" };
+
+        private static readonly Dictionary<int, string> made = new Dictionary<int, string>();
+
+        /// <summary>A FAT12, FAT16 or FAT32 image holding Files, with Deleted deleted.</summary>
+        public static string Fat(int bits)
+        {
+            if (made.ContainsKey(bits))
+                return made[bits];
+            Directory.CreateDirectory(Dir);
+            string img = Path.Combine(Dir, "fat" + bits + ".img");
+            File.Delete(img);
+            Run("mkfs.fat", "-C " + (bits == 32 ? "-F 32 -s 1" : "-F " + bits) + " -n FAT" + bits + " " + img + " " + (bits == 12 ? 1440 : bits == 16 ? 16384 : 40960));
+            Run("mmd", "-i " + img + " ::/Docs \"::/Docs/Sub Folder\" ::/Photos");
+            foreach (KeyValuePair<string, byte[]> f in Files)
+            {
+                string local = Path.Combine(Dir, Path.GetFileName(f.Key));
+                File.WriteAllBytes(local, f.Value);
+                Run("mcopy", "-i " + img + " \"" + local + "\" \"::/" + f.Key + "\"");
+            }
+            Run("mdel", "-i " + img + " ::/readme.txt \"::/Long File Name Document.txt\" ::/Docs/notes.txt");
+            Run("mdeltree", "-i " + img + " ::/Photos");
+            made[bits] = img;
+            return img;
+        }
+
+        public static void Run(string file, string args)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardError = true };
+            psi.EnvironmentVariables["MTOOLS_SKIP_CHECK"] = "1";
+            using (Process p = Process.Start(psi))
+            {
+                string err = p.StandardError.ReadToEnd();
+                p.WaitForExit();
+                if (p.ExitCode != 0)
+                    throw new InvalidOperationException(file + " " + args + ": " + err);
+            }
+        }
+
+        public static byte[] Bytes(int n, int seed)
+        {
+            byte[] b = new byte[n];
+            new Random(seed).NextBytes(b);
+            return b;
+        }
+
+        public static byte[] Text(int n, int seed)
+        {
+            Random r = new Random(seed);
+            byte[] b = new byte[n];
+            for (int i = 0; i < n; i++)
+                b[i] = (byte)"abcdefghijklmnopqrstuvwxyz \n"[r.Next(28)];
+            return b;
+        }
+
+        /// <summary>The PNG signature and header chunk start, then random bytes.</summary>
+        public static byte[] Png(int seed)
+        {
+            return Concat(new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 0, 0, 0, 13, 0x49, 0x48, 0x44, 0x52 }, Bytes(2500, seed));
+        }
+
+        public static byte[] Concat(byte[] a, byte[] b)
+        {
+            byte[] c = new byte[a.Length + b.Length];
+            a.CopyTo(c, 0);
+            b.CopyTo(c, a.Length);
+            return c;
+        }
+    }
+}
