@@ -222,7 +222,10 @@ namespace FileRecoveryWizard.Controls.FullScan
                 drvExplorer.FullElements[333].ReservedFilesInFolder.Add(888);
 
                 //создаём папки с файлами найденными при полном сканировании
-                drvExplorer.MaxID += (uint)(fs.LostFiles.Count + 100);
+                // The folders start above uint.MaxValue: with no file system the quick scan leaves
+                // MaxID at 666, which put them among the 1000+ IDs TypeFilter and DateFilter give
+                // their own nodes.
+                drvExplorer.MaxID = Math.Max(drvExplorer.MaxID, uint.MaxValue) + (uint)(fs.LostFiles.Count + 100);
                 
                 foreach (RenveTec.FullScan.LostFileInfo fileInfo in fs.LostFiles.Values)
                 {
