@@ -26,6 +26,8 @@ namespace FileRecoveryWizard.Classes.FullScanClasses
             // The scan may still add files to the block, so a copy is listed.
             LostFileInfo[] files = info.Files.ToArray();
 
+            // The size comes first: the anchored controls keep their distances to the edges.
+            ClientSize = new Size(400, 261);
             Text = string.Format(Constants.FullScan_BlockInformation, block);
             lblSectors.Text = string.Format(Constants.FullScan_BlockSector, first, last, last - first + 1);
             lblFiles.Text = info.IsFree ? Constants.FullScan_Free
@@ -52,7 +54,6 @@ namespace FileRecoveryWizard.Classes.FullScanClasses
 
             Controls.AddRange(new Control[] { lblSectors, lblFiles, lvFiles, btnClose });
             CancelButton = btnClose;
-            ClientSize = new Size(400, 261);
             MinimizeBox = false;
             MaximizeBox = false;
             ShowIcon = false;
