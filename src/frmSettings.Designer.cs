@@ -132,6 +132,8 @@ namespace FileRecoveryWizard
 			this.tcSettings.Size = new System.Drawing.Size(558, 389);
 			this.tcSettings.SizeMode = System.Windows.Forms.TabSizeMode.FillToRight;
 			this.tcSettings.TabIndex = 3;
+			// Mono's TabPage.ImageKey needs an ImageList on the tab control; the tab icons are not in the resources.
+			this.tcSettings.ImageList = this.imgTabIcons = new System.Windows.Forms.ImageList();
 			// 
 			// tpCommon
 			// 

@@ -26,8 +26,10 @@ public static class IniFile
         Dictionary<string, string> result = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         if (Settings.settings == null || string.IsNullOrEmpty(Settings.settings.Language))
             return result;
-        string path = Path.Combine(Application.StartupPath, Settings.settings.Language + ".lng");
-        if (!File.Exists(path))
+        // The language is saved in lower case, so the file is matched without regard to case.
+        string path = Array.Find(Directory.GetFiles(Application.StartupPath, "*.lng"),
+            f => string.Equals(Path.GetFileNameWithoutExtension(f), Settings.settings.Language, StringComparison.OrdinalIgnoreCase));
+        if (path == null)
             return result;
         string section = "";
         foreach (string raw in File.ReadAllLines(path))
