@@ -34,7 +34,7 @@ namespace FileRecoveryWizard
         {
             myForm = this;
             InitializeComponent();
-            Text = Settings.ProgrammName;
+            Text = Settings.DemoN == Settings.RegStatus.ok ? String.Format(Constants.regName, Settings.ProgrammName, Constants.regNameJ) : String.Format(Constants.Registration_Trial, Settings.ProgrammName);
             Icon = GetCondition.GetIcon();
             btnBack.Text = Constants.wBack;
             btnNext.Text = Constants.wNext;
