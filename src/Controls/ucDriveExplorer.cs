@@ -174,6 +174,10 @@ namespace FileRecoveryWizard.Controls
             childLV.SmallImageList = ExtHelper.images;
             ResetUpDownColumn();
             childLV.Columns[0].ImageIndex = 5;
+            // Mono raises no MouseClick for a click on a row's check box, only MouseUp, so there
+            // that click is passed on from MouseUp.
+            if (Type.GetType("Mono.Runtime") != null)
+                childLV.MouseUp += (o, e) => { if (childLV.HitTest(e.X, e.Y).Location == ListViewHitTestLocations.StateImage) childLV_MouseClick(o, e); };
         }
 
         public void MakeVisible()
