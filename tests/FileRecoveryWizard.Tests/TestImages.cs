@@ -54,6 +54,46 @@ namespace FileRecoveryWizard.Tests
             return img;
         }
 
+        /// <summary>Deep-scan files: each starts with its format's header.</summary>
+        public static readonly Dictionary<string, byte[]> Typed = new Dictionary<string, byte[]>
+        {
+            { "paper.pdf", Concat(Encoding.ASCII.GetBytes("%PDF-1.4\n"), Text(30000, 21)) },
+            { "pack.zip", Concat(new byte[] { 0x50, 0x4B, 3, 4 }, Bytes(12000, 22)) },
+            { "letter.doc", Concat(new byte[] { 0xD0, 0xCF, 0x11, 0xE0, 0xA1, 0xB1, 0x1A, 0xE1 }, Bytes(9000, 23)) },
+            { "note.rtf", Concat(Encoding.ASCII.GetBytes("{\\rtf1\\ansi "), Text(3000, 24)) },
+            { "image.png", Png(25) },
+        };
+
+        /// <summary>A FAT16 image that held Typed and was formatted again: only their contents are left.</summary>
+        public static string Reformatted()
+        {
+            Directory.CreateDirectory(Dir);
+            string img = Path.Combine(Dir, "typed16.img");
+            File.Delete(img);
+            Run("mkfs.fat", "-C -F 16 " + img + " 16384");
+            foreach (KeyValuePair<string, byte[]> f in Typed)
+            {
+                string local = Path.Combine(Dir, f.Key);
+                File.WriteAllBytes(local, f.Value);
+                Run("mcopy", "-i " + img + " " + local + " ::/" + f.Key);
+            }
+            Run("mkfs.fat", "-F 16 " + img);
+            return img;
+        }
+
+        /// <summary>A 1 MiB image with no file system holding Typed at the given 16 KiB blocks.</summary>
+        public static string Raw(params int[] blocks)
+        {
+            Directory.CreateDirectory(Dir);
+            byte[] image = new byte[1 << 20];
+            int i = 0;
+            foreach (byte[] content in Typed.Values)
+                content.CopyTo(image, blocks[i++] * 16384);
+            string img = Path.Combine(Dir, "typed-raw.img");
+            File.WriteAllBytes(img, image);
+            return img;
+        }
+
         public static void Run(string file, string args)
         {
             ProcessStartInfo psi = new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardError = true };
