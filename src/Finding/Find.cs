@@ -96,6 +96,13 @@ namespace FileRecoveryWizard.Finding
             if (tabControl1.SelectedIndex == 0) findandcheck = FindAndCheck.find;
             if (tabControl1.SelectedIndex == 1) findandcheck = FindAndCheck.check;
             if (tabControl1.SelectedIndex == 2) findandcheck = FindAndCheck.uncheck;
+            // With no criterion set every file would match, so nothing is searched.
+            if (!(findcontent.checkBoxName.Checked && findcontent.BoxNameRegex.Text != "") && !findcontent.checkBoxSize.Checked
+                && !findcontent.checkBoxDate.Checked && !findcontent.checkBoxAttr.Checked && !findcontent.checkBoxDeleted.Checked)
+            {
+                MessageBox.Show(this, Constants.Find_Criteria, Constants.Find_Warning);
+                return;
+            }
             Search();
         }
 

@@ -21,7 +21,8 @@ namespace FileRecoveryWizard.Controls.Preview
 
         /// <summary>
         /// Returns Uncnown and an empty outSign when nothing matches or when any exception is
-        /// thrown. Exceptions are logged, not rethrown. Seek and Read move the position of str.
+        /// thrown, and Text when no signature matches but the bytes read as text. Exceptions are
+        /// logged, not rethrown. Seek and Read move the position of str.
         /// </summary>
         public static FileType GetFileType(MemoryStream str, ucPreview.FSInfo fsinfo, out FileSignatures outSign)
         {
@@ -67,6 +68,8 @@ namespace FileRecoveryWizard.Controls.Preview
                             return GetType(signToCheck.extension);
                         }
                     }
+                    if (IsText(str))
+                        return FileType.Text;
                 }
                 else
                 {
@@ -80,6 +83,21 @@ namespace FileRecoveryWizard.Controls.Preview
             }
 
             return fType;
+        }
+
+        /// <summary>
+        /// Text when the first 4 KB hold no control bytes other than tab, line feed, form feed
+        /// and carriage return.
+        /// </summary>
+        private static bool IsText(MemoryStream str)
+        {
+            byte[] head = new byte[Math.Min(str.Length, 4096)];
+            str.Seek(0, SeekOrigin.Begin);
+            str.Read(head, 0, head.Length);
+            foreach (byte b in head)
+                if (b < 0x20 && b != 9 && b != 10 && b != 12 && b != 13)
+                    return false;
+            return head.Length > 0;
         }
 
         private static SignatureTypeDetect.FileType GetType(string ext)
