@@ -87,6 +87,10 @@ namespace FileRecoveryWizard.Controls
 				this.fresultView.StateImageList.Images.Add(image);
 			}
 			this.fresultView.RetrieveVirtualItem += new RetrieveVirtualItemEventHandler(this.fresultView_RetrieveVirtualItem);
+			// Mono raises no MouseClick for a click on a row's check box, only MouseUp, so there
+			// that click is passed on from MouseUp.
+			if (Type.GetType("Mono.Runtime") != null)
+				this.fresultView.MouseUp += (o, e) => { if (this.fresultView.HitTest(e.X, e.Y).Location == ListViewHitTestLocations.StateImage) this.fresultView_MouseClick(o, e); };
 			drvExplorer.FindResultRefresh += new EventHandler(this.drvExplorer_FindResultRefresh);
 			// The columns copy the explorer's columns, Tag included, because cells are filled and
 			// sorted by Tag rather than by position.

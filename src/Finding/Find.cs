@@ -79,6 +79,10 @@ namespace FileRecoveryWizard.Finding
             dateUse = findcontent.comboBoxDateUse.SelectedIndex;
             Tstart = findcontent.dateTimePickerStart.Value;
             Tend = findcontent.dateTimePickerEnd.Value;
+            // Mono does not take a typed size into Value by itself.
+            decimal typed;
+            if (decimal.TryParse(findcontent.numericUpDownSize.Text, out typed))
+                findcontent.numericUpDownSize.Value = Math.Max(0, Math.Min(typed, findcontent.numericUpDownSize.Maximum));
             finding = new BackgroundWorker();
 
             finding.DoWork += new DoWorkEventHandler(finding_DoWork);

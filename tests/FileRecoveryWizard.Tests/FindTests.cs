@@ -1,7 +1,11 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using BraviRex.Signatures;
+using FileRecoveryWizard.Controls;
 using FileRecoveryWizard.Controls.Preview;
+using FileRecoveryWizard.Finding;
 using TestEDT;
 using Xunit;
 
@@ -9,6 +13,31 @@ namespace FileRecoveryWizard.Tests
 {
     public class FindTests
     {
+        [Fact]
+        public void FindAndCheckListsAndTicksExactlyTheFilesMatchingTheMask()
+        {
+            new Settings();
+            using (frmMain main = new frmMain())
+            {
+                ucDriveExplorer drv = ScanTests.ScanToResults(main, TestImages.Fat(16));
+                Find find = new Find(drv);
+                find.tabControl1.SelectedIndex = 1;
+                find.Show(main);
+                ucFindingContent content = (ucFindingContent)find.tabControl1.TabPages[1].Controls[0];
+                content.checkBoxName.Checked = true;
+                content.BoxNameRegex.Text = "*.txt";
+                find.Controls.OfType<Button>().Single(b => b.Text == Constants.Find_btnFind).PerformClick();
+                ScanTests.Pump(() => find.Tag != null);
+
+                List<FileInformation> found = (List<FileInformation>)find.Tag;
+                // Deleted entries without a long name have lost their first letter.
+                Assert.Equal(TestImages.Files.Keys.Where(k => k.EndsWith(".txt")).Select(k => Path.GetFileName(k).Substring(1)).OrderBy(n => n),
+                    found.Select(f => f.Name.Substring(1)).OrderBy(n => n));
+                Assert.All(found, f => Assert.Equal(CheckState.Checked, f.chekstate));
+                Assert.Equal(found.Select(f => f.FileReference).OrderBy(r => r), drv.CheckedList.Keys.OrderBy(r => r));
+            }
+        }
+
         [Fact]
         public void SignatureTypeDetectTellsPictureTextAndBinary()
         {

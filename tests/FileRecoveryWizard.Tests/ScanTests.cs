@@ -105,7 +105,7 @@ namespace FileRecoveryWizard.Tests
         /// Goes from the drive step to the quick scan with img selected, and waits until the
         /// wizard has moved to the results and their folder tree is built.
         /// </summary>
-        private static ucDriveExplorer ScanToResults(frmMain main, string img)
+        internal static ucDriveExplorer ScanToResults(frmMain main, string img)
         {
             main.Show();
             ExtHelper.CreateIcoList();
@@ -119,7 +119,7 @@ namespace FileRecoveryWizard.Tests
             return drv;
         }
 
-        private static void Pump(Func<bool> done)
+        internal static void Pump(Func<bool> done)
         {
             Stopwatch sw = Stopwatch.StartNew();
             while (!done())

@@ -89,6 +89,7 @@ namespace FileRecoveryWizard.Controls.Preview
         {
             if (fs == null || fsinfo.fi.Size <= 0)
                 return Note(Constants.Preview_NotPosible);
+            Directory.CreateDirectory(Settings.settings.TempFolder);
             string temp = Path.Combine(Settings.settings.TempFolder, "preview.tmp");
             byte[] data;
             try
