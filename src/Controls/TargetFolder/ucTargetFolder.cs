@@ -156,6 +156,11 @@ public class ucTargetFolder : UserControl
     {
         Settings.settings.CheckDeleted = this.chkDeleted.Checked;
     }
+
+    private void chkFolderStructure_CheckedChanged(object sender, EventArgs e)
+    {
+        Settings.settings.KeepFolderStructure = this.chkFolderStructure.Checked;
+    }
     private void btnSetting_Click(object sender, EventArgs e)
     {
         frmSettings frm = new frmSettings();
@@ -223,6 +228,7 @@ public class ucTargetFolder : UserControl
         this.chkFolderStructure.TabIndex = 4;
         this.chkFolderStructure.Text = "Keep the folder structure";
         this.chkFolderStructure.UseVisualStyleBackColor = true;
+        this.chkFolderStructure.CheckedChanged += this.chkFolderStructure_CheckedChanged;
         this.chkDeleted.AutoSize = true;
         this.chkDeleted.Location = new Point(39, 230);
         this.chkDeleted.Name = "chkDeleted";

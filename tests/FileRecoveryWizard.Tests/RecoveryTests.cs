@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using FileRecoveryWizard.Controls;
+using FileRecoveryWizard.Recovery;
+using TestEDT;
+using Xunit;
+
+namespace FileRecoveryWizard.Tests
+{
+    public class RecoveryTests
+    {
+        /// <summary>
+        /// The main window on the results step, with the FAT16 image scanned into its explorer as
+        /// the quick scan leaves it.
+        /// </summary>
+        private static ucDriveExplorer Scanned(frmMain main)
+        {
+            main.Show();
+            frmMain.wizard.Step = 5;
+            Settings.SelectedDrive = new ImageDrive(TestImages.Fat(16));
+            ucDriveExplorer drv = frmMain.wizard.scanresultStep.ucDriveExplorer1;
+            drv.FullElements = new ScanHelper().Helper(Settings.SelectedDrive, out drv.FS_total, out long size, out int sectorSize);
+            return drv;
+        }
+
+        /// <summary>Ticks the file; a deleted short name has lost its first letter.</summary>
+        private static void Tick(ucDriveExplorer drv, string name)
+        {
+            foreach (KeyValuePair<ulong, FileInformation> f in drv.FullElements)
+            {
+                if (f.Value.Name == name)
+                    drv.SetCheckedList(f.Key, CheckState.Checked);
+            }
+        }
+
+        /// <summary>Fills in the dialog as the user does, then clicks Recover.</summary>
+        private static void Recover(ucDriveExplorer drv, string folder, string option, bool structure)
+        {
+            frmRecovery f = new frmRecovery(drv, 0);
+            f.Show();
+            f.Controls.Find("tbFolder", true)[0].Text = folder;
+            ((CheckBox)f.Controls.Find("chkFolderStructure", true)[0]).Checked = structure;
+            if (option != null)
+                ((RadioButton)f.Controls.Find(option, true)[0]).Checked = true;
+            // The trial form is issue 9's: until it is in, it throws; once in, the timer closes it.
+            using (Timer closer = new Timer { Interval = 300 })
+            {
+                closer.Tick += delegate
+                {
+                    List<Form> forms = new List<Form>();
+                    foreach (Form open in Application.OpenForms)
+                        if (!(open is frmMain) && !(open is frmRecovery))
+                            forms.Add(open);
+                    forms.ForEach(o => o.Close());
+                };
+                closer.Start();
+                try
+                {
+                    ((Button)f.Controls.Find("btnRecover", true)[0]).PerformClick();
+                }
+                catch (NotImplementedException)
+                {
+                }
+            }
+        }
+
+        [Fact]
+        public void RecoversDeletedAndExistingFilesInTheirFoldersButNotOverTheTrialLimit()
+        {
+            new Settings();
+            using (frmMain main = new frmMain())
+            {
+                ucDriveExplorer drv = Scanned(main);
+                Tick(drv, "_otes.txt");
+                Tick(drv, "deep.txt");
+                Tick(drv, "big.bin");
+                string output = Path.Combine(TestImages.Dir, "recovered");
+                Recover(drv, output, null, true);
+
+                Assert.Equal(TestImages.Files["Docs/notes.txt"], File.ReadAllBytes(Path.Combine(output, "Docs", "_otes.txt")));
+                Assert.Equal(TestImages.Files["Docs/Sub Folder/deep.txt"], File.ReadAllBytes(Path.Combine(output, "Docs", "Sub Folder", "deep.txt")));
+                Assert.False(File.Exists(Path.Combine(output, "big.bin")));
+                Assert.Equal(2, drv.statistic.RecoveredFiles);
+
+                Settings.FlagRestore = true;
+                frmMain.wizard.Step = 9;
+                Assert.Equal(Constants.FinishedR + ": 2", main.pnlContent.Controls.Find("label2", true)[0].Text);
+            }
+        }
+
+        [Fact]
+        public void RecoveringAgainFlatAutoRenamesTheTakenName()
+        {
+            new Settings();
+            using (frmMain main = new frmMain())
+            {
+                ucDriveExplorer drv = Scanned(main);
+                Tick(drv, "_otes.txt");
+                string output = Path.Combine(TestImages.Dir, "flat");
+                Recover(drv, output, null, false);
+                Recover(drv, output, "rbAutoRename", false);
+
+                Assert.Equal(TestImages.Files["Docs/notes.txt"], File.ReadAllBytes(Path.Combine(output, "_otes.txt")));
+                Assert.Equal(TestImages.Files["Docs/notes.txt"], File.ReadAllBytes(Path.Combine(output, "_otes_[1].txt")));
+            }
+        }
+    }
+}
