@@ -277,9 +277,9 @@ namespace FileRecoveryWizard.Recovery
             SuspendLayout();
             target.Dock = DockStyle.None;
             target.Location = new Point(0, 8);
-            target.Size = new Size(640, 330);
+            target.Size = new Size(640, 340);
             grpSettings.Text = Constants.Recovery_lblRecoverySet;
-            grpSettings.Location = new Point(25, 340);
+            grpSettings.Location = new Point(25, 350);
             grpSettings.Size = new Size(595, 75);
             Label lblFileExists = new Label { Text = Constants.Recovery_lblFileExists, AutoSize = true, Location = new Point(12, 22) };
             rbAutoRename.Name = "rbAutoRename";
@@ -289,11 +289,11 @@ namespace FileRecoveryWizard.Recovery
             rbOverwrite.Text = Constants.Recovery_lblOverwrite;
             rbSkip.Text = Constants.Recovery_lblSkip;
             RadioButton[] radios = { rbPrompt, rbAutoRename, rbOverwrite, rbSkip };
-            int[] x = { 12, 110, 320, 450 };
+            int[] x = { 12, 110, 320, 450, 570 };
             for (int i = 0; i < radios.Length; i++)
             {
-                radios[i].AutoSize = true;
-                radios[i].Location = new Point(x[i], 44);
+                radios[i].Location = new Point(x[i], 42);
+                radios[i].Size = new Size(x[i + 1] - x[i] - 8, 22);
                 grpSettings.Controls.Add(radios[i]);
             }
             grpSettings.Controls.Add(lblFileExists);
@@ -313,16 +313,18 @@ namespace FileRecoveryWizard.Recovery
             pnlProgress.Controls.Add(lblBytes);
             btnRecover.Name = "btnRecover";
             btnRecover.Text = Constants.Recovery_btnRecovery;
-            btnRecover.Location = new Point(440, 428);
+            btnRecover.Location = new Point(440, 438);
             btnRecover.Size = new Size(85, 25);
             btnRecover.Click += btnRecover_Click;
             btnCancel.Text = Constants.Recovery_btnCancel;
-            btnCancel.Location = new Point(535, 428);
+            btnCancel.Location = new Point(535, 438);
             btnCancel.Size = new Size(85, 25);
             btnCancel.Click += btnCancel_Click;
             AcceptButton = btnRecover;
             CancelButton = btnCancel;
-            ClientSize = new Size(640, 465);
+            AutoScaleDimensions = new SizeF(6f, 13f);
+            AutoScaleMode = AutoScaleMode.Font;
+            ClientSize = new Size(640, 475);
             Controls.Add(target);
             Controls.Add(grpSettings);
             Controls.Add(pnlProgress);

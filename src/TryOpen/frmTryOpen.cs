@@ -181,18 +181,9 @@ namespace FileRecoveryWizard.TryOpen
 
             FileInformation fi = (FileInformation)e.Result;
 
-            Process prcs = new Process();
-            // A document path given as the program opens the file with its associated program
-            // through the shell.
-            prcs.StartInfo = new ProcessStartInfo(GetRecoveryPath(fi), "");
-            try
-            {
-                prcs.Start();
-            }
-            catch (Exception ex)
-            {
-                frmMain.myForm.mylog.CreateMessage(ex.ToString(), Log.LogType.error);
-            }
+            // The system's handler opens the file (Mono cannot start a document itself); a
+            // failure is shown.
+            CommonLibrary.SafeProcStart.Start(GetRecoveryPath(fi));
             // The dialog closes whether or not the file could be opened.
             Close();
         }
