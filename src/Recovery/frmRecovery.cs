@@ -112,7 +112,6 @@ namespace FileRecoveryWizard.Recovery
             // Warns about the source drive and creates the folder; false when either is refused.
             if (!target.DetectFolder())
                 return;
-            Settings.settings.Save();
             existsAction = rbAutoRename.Checked ? ExistsAction.AutoRename : rbOverwrite.Checked ? ExistsAction.Overwrite : rbSkip.Checked ? ExistsAction.Skip : ExistsAction.Prompt;
 
             working = true;
@@ -133,7 +132,7 @@ namespace FileRecoveryWizard.Recovery
                 lblFile.Text = string.Format(Constants.Recovery_File, fi.Name);
                 Application.DoEvents();
                 // The trial limit: while unregistered, a file over SizeLimitation is not written;
-                // the trial form is shown once the others are done.
+                // the trial form is shown once, after the others are done.
                 if (Settings.DemoN != DEMO_MODE.NONE && fi.Size > Settings.SizeLimitation)
                 {
                     overLimit = true;
@@ -160,10 +159,10 @@ namespace FileRecoveryWizard.Recovery
             working = false;
             if (errors > 0)
                 MessageBox.Show(this, string.Format(Constants.Recovery_ErrorRecovery, errors), Constants.f11804);
-            DialogResult = cancel ? DialogResult.Cancel : DialogResult.OK;
-            Close();
             if (overLimit)
                 ShowRegInfo.CreateTrialForm();
+            DialogResult = cancel ? DialogResult.Cancel : DialogResult.OK;
+            Close();
         }
 
         /// <summary>

@@ -17,6 +17,8 @@ namespace FileRecoveryWizard.Tests
         /// </summary>
         private static ucDriveExplorer Scanned(frmMain main)
         {
+            // The explorer draws with the icons the splash loads.
+            ExtHelper.CreateIcoList();
             main.Show();
             frmMain.wizard.Step = 5;
             Settings.SelectedDrive = new ImageDrive(TestImages.Fat(16));
@@ -44,7 +46,7 @@ namespace FileRecoveryWizard.Tests
             ((CheckBox)f.Controls.Find("chkFolderStructure", true)[0]).Checked = structure;
             if (option != null)
                 ((RadioButton)f.Controls.Find(option, true)[0]).Checked = true;
-            // The trial form is issue 9's: until it is in, it throws; once in, the timer closes it.
+            // Closes the trial form (and any message box) as the user would.
             using (Timer closer = new Timer { Interval = 300 })
             {
                 closer.Tick += delegate
@@ -56,13 +58,7 @@ namespace FileRecoveryWizard.Tests
                     forms.ForEach(o => o.Close());
                 };
                 closer.Start();
-                try
-                {
-                    ((Button)f.Controls.Find("btnRecover", true)[0]).PerformClick();
-                }
-                catch (NotImplementedException)
-                {
-                }
+                ((Button)f.Controls.Find("btnRecover", true)[0]).PerformClick();
             }
         }
 
