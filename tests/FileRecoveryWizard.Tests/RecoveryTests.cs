@@ -63,7 +63,7 @@ namespace FileRecoveryWizard.Tests
         }
 
         [Fact]
-        public void RecoversDeletedAndExistingFilesInTheirFoldersButNotOverTheTrialLimit()
+        public void RecoversDeletedAndExistingFilesInTheirFoldersButNotOverTheTrialLimitThenFinishes()
         {
             new Settings();
             using (frmMain main = new frmMain())
@@ -83,6 +83,11 @@ namespace FileRecoveryWizard.Tests
                 Settings.FlagRestore = true;
                 frmMain.wizard.Step = 9;
                 Assert.Equal(Constants.FinishedR + ": 2", main.pnlContent.Controls.Find("label2", true)[0].Text);
+
+                // New task: back to the drive step, with nothing left ticked for the next scan.
+                ((Button)main.pnlContent.Controls.Find("commandLink2", true)[0]).PerformClick();
+                Assert.Equal(3, frmMain.wizard.Step);
+                Assert.Empty(drv.CheckedList);
             }
         }
 

@@ -59,11 +59,12 @@ namespace FileRecoveryWizard.Controls.Finish
 
         private void commandLink2_Click(object sender, EventArgs e)
         {
-            // Clearing the previous scan state keeps step 3 from reusing the old drive, totals and
-            // completion flag.
+            // Clearing the previous scan state keeps step 3 from reusing the old drive, totals,
+            // completion flag and ticks.
             frmMain.wizard.litescanStep.drv = null;
             frmMain.wizard.litescanStep.FS_total = null;
             frmMain.wizard.litescanStep.scancomlete = false;
+            frmMain.wizard.scanresultStep.ucDriveExplorer1.CheckedList.Clear();
             frmMain.wizard.Step = 3;
         }
 
