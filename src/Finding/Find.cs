@@ -79,6 +79,10 @@ namespace FileRecoveryWizard.Finding
             dateUse = findcontent.comboBoxDateUse.SelectedIndex;
             Tstart = findcontent.dateTimePickerStart.Value;
             Tend = findcontent.dateTimePickerEnd.Value;
+            // Mono does not take a typed size into Value by itself.
+            decimal typed;
+            if (decimal.TryParse(findcontent.numericUpDownSize.Text, out typed))
+                findcontent.numericUpDownSize.Value = Math.Max(0, Math.Min(typed, findcontent.numericUpDownSize.Maximum));
             finding = new BackgroundWorker();
 
             finding.DoWork += new DoWorkEventHandler(finding_DoWork);
@@ -96,6 +100,13 @@ namespace FileRecoveryWizard.Finding
             if (tabControl1.SelectedIndex == 0) findandcheck = FindAndCheck.find;
             if (tabControl1.SelectedIndex == 1) findandcheck = FindAndCheck.check;
             if (tabControl1.SelectedIndex == 2) findandcheck = FindAndCheck.uncheck;
+            // With no criterion set every file would match, so nothing is searched.
+            if (!(findcontent.checkBoxName.Checked && findcontent.BoxNameRegex.Text != "") && !findcontent.checkBoxSize.Checked
+                && !findcontent.checkBoxDate.Checked && !findcontent.checkBoxAttr.Checked && !findcontent.checkBoxDeleted.Checked)
+            {
+                MessageBox.Show(this, Constants.Find_Criteria, Constants.Find_Warning);
+                return;
+            }
             Search();
         }
 
