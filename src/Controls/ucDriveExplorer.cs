@@ -521,10 +521,12 @@ namespace FileRecoveryWizard.Controls
         /// </summary>
         private void threaComplete_proc(Dictionary<ulong, TestEDT.FileInformation> result)
         {
-            if (this.InvokeRequired)
+            // The main window carries the call: under Mono the explorer has no handle while its
+            // step is off the form, and its own InvokeRequired is then false on any thread.
+            if (frmMain.myForm.InvokeRequired)
             {
                 threadComplete d = threaComplete_proc;
-                this.Invoke(d, new object[] { result });
+                frmMain.myForm.Invoke(d, new object[] { result });
             }
             else
             {
