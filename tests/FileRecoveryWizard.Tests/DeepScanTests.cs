@@ -79,7 +79,6 @@ namespace FileRecoveryWizard.Tests
                 main.Show();
                 Settings.SelectedDrive = new ImageDrive(img);
                 ucDriveExplorer drv = frmMain.wizard.scanresultStep.ucDriveExplorer1;
-                drv.ShowPreview = false;
                 frmMain.wizard.Step = 4;
                 WaitFor(() => frmMain.wizard.Step == 5 && drv.treeFolder.Root.Children.Count > 0);
                 Assert.IsType<FileRescueLib.UnknownFS>(drv.FS_total);
