@@ -86,7 +86,7 @@ namespace FileRecoveryWizard.Tests
                 };
                 timer.Start();
                 Field<Button>(step, "btnEnter").PerformClick();
-                Assert.Equal("DocumentsRescue Pro: Demo", main.Text);
+                Assert.Equal(String.Format(Constants.Registration_Trial, Settings.ProgrammName), main.Text);
             }
             Assert.Equal(new[] { Constants.Sign_lblTop, Constants.Registration_RegError }, messages);
             Assert.Equal(Settings.RegStatus.trial, Settings.DemoN);
