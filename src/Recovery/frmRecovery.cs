@@ -131,6 +131,11 @@ namespace FileRecoveryWizard.Recovery
                 progressBar.Value = i;
                 lblFile.Text = string.Format(Constants.Recovery_File, fi.Name);
                 Application.DoEvents();
+                // A deep-scan file whose size was reset to 0 gets its size asked for; Cancel skips it.
+                if (fi.InFullScan && fi.Size == 0)
+                    using (frmSetNewSize f = new frmSetNewSize(fi, true))
+                        if (f.ShowDialog(this) != DialogResult.OK)
+                            continue;
                 // The trial limit: while unregistered, a file over SizeLimitation is not written;
                 // the trial form is shown once, after the others are done.
                 if (Settings.DemoN != DEMO_MODE.NONE && fi.Size > Settings.SizeLimitation)

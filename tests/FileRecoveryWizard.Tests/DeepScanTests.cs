@@ -115,6 +115,18 @@ namespace FileRecoveryWizard.Tests
                     ListView list = info.Controls.OfType<ListView>().Single();
                     Assert.Equal(pdf.ToString(), list.Items.Cast<ListViewItem>().Single(i => i.Text.EndsWith(".pdf")).SubItems[1].Text);
                 }
+
+                // Reset Size, tick, Recover: the size is asked for; Cancel writes nothing, 80 the first 80 bytes.
+                FileInformation zero = drv.FullElements.Values.Single(x => x.IsFile && x.FirstFileSector == pdf);
+                string path = Path.Combine(TestImages.Dir, "zero", zero.Name);
+                foreach (string answer in new[] { null, "80" })
+                {
+                    drv.miResetSize_Click(new ToolStripMenuItem { Tag = zero }, EventArgs.Empty);
+                    drv.SetCheckedList(zero.FileReference, CheckState.Checked);
+                    RecoveryTests.Recover(drv, Path.GetDirectoryName(path), null, false, answer);
+                    Assert.Equal(answer != null, File.Exists(path));
+                }
+                Assert.Equal(TestImages.Typed["paper.pdf"].Take(80), File.ReadAllBytes(path));
             }
         }
 

@@ -37,8 +37,11 @@ namespace FileRecoveryWizard.Tests
             }
         }
 
-        /// <summary>Fills in the dialog as the user does, then clicks Recover.</summary>
-        private static void Recover(ucDriveExplorer drv, string folder, string option, bool structure)
+        /// <summary>
+        /// Fills in the dialog as the user does, then clicks Recover; a size question gets newSize
+        /// and OK, or is closed when newSize is null.
+        /// </summary>
+        internal static void Recover(ucDriveExplorer drv, string folder, string option, bool structure, string newSize = null)
         {
             frmRecovery f = new frmRecovery(drv, 0);
             f.Show();
@@ -55,7 +58,14 @@ namespace FileRecoveryWizard.Tests
                     foreach (Form open in Application.OpenForms)
                         if (!(open is frmMain) && !(open is frmRecovery))
                             forms.Add(open);
-                    forms.ForEach(o => o.Close());
+                    foreach (Form o in forms)
+                        if (o is frmSetNewSize && newSize != null)
+                        {
+                            ((frmSetNewSize)o).tbSize.Text = newSize;
+                            ((frmSetNewSize)o).btnOK.PerformClick();
+                        }
+                        else
+                            o.Close();
                 };
                 closer.Start();
                 ((Button)f.Controls.Find("btnRecover", true)[0]).PerformClick();
