@@ -50,6 +50,8 @@ namespace FileRecoveryWizard.Controls
             if (hImgSmall == IntPtr.Zero) return null;
             System.Drawing.Icon ico = System.Drawing.Icon.FromHandle(shinfo.hIcon);
             System.Drawing.Bitmap img = ico.ToBitmap();
+            ico.Dispose();
+            Win32.Win32Functions.DestroyIcon(shinfo.hIcon);
             return img;
         }
 
@@ -92,8 +94,11 @@ namespace FileRecoveryWizard.Controls
                                 fd.Description = k.GetValue(str).ToString();
                                 try
                                 {
-                                    string d = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(fd.Description, false).GetValue("").ToString();
-                                    if (d.Length > 0) fd.Description = d;
+                                    using (RegistryKey c = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(fd.Description, false))
+                                    {
+                                        string d = c.GetValue("").ToString();
+                                        if (d.Length > 0) fd.Description = d;
+                                    }
                                 } catch {}
                                 break;
                             case "PerceivedType":
@@ -108,7 +113,7 @@ namespace FileRecoveryWizard.Controls
                                 
                         }
                     }
-                    
+                    k.Close();
                     try
                     {
                         fd.ico = BlackFox.Win32.Icons.IconFromExtension(sub_key, BlackFox.Win32.Icons.SystemIconSize.Small).ToBitmap();

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -48,7 +49,8 @@ namespace FileRecoveryWizard.Controls
 
             string location = string.Empty;
             ulong pID = fi.ParentDirectoryID;
-            while (!(pID == 555 || pID == 333 || pID == drv.FS_total.RootDirectoryID) && drv.FullElements.ContainsKey(pID))
+            HashSet<ulong> seen = new HashSet<ulong>();
+            while (!(pID == 555 || pID == 333 || pID == drv.FS_total.RootDirectoryID) && drv.FullElements.ContainsKey(pID) && seen.Add(pID))
             {
                 location = Path.Combine(drv.FullElements[pID].Name, location);
                 pID = drv.FullElements[pID].ParentDirectoryID;

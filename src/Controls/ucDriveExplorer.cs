@@ -104,6 +104,8 @@ namespace FileRecoveryWizard.Controls
         }
         private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+                threaComplete_proc(null);
         }
         private void worker_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -352,6 +354,12 @@ namespace FileRecoveryWizard.Controls
             // what the build allocated, which is written to the log.
             long mem_start = GC.GetTotalMemory(true);
             statistic = new Statistic();
+            // Ticks kept from an earlier build stay in CheckedList, so their size counts again.
+            foreach (ulong id in CheckedList.Keys)
+            {
+                if (result.ContainsKey(id))
+                    statistic.MarkedFilesSize += result[id].Size;
+            }
             AllFiles = new Dictionary<ulong, FileInformation>();
             DeletedFiles = new Dictionary<ulong, bool>();
             AccessedFiles = new Dictionary<ulong, FileInformation>();
@@ -431,9 +439,10 @@ namespace FileRecoveryWizard.Controls
                 }
                 else
                 {
-                    // With ShowEmpty, a folder with no files is added so it still shows up;
-                    // folders that do have files appear only through their visible children.
-                    if (ShowEmpty && result[IDs[i]].FilesInFolder == 0)
+                    // With ShowEmpty, a folder with no files is added so it still shows up, unless a
+                    // subfolder already added it as an ancestor; folders that do have files appear
+                    // only through their visible children.
+                    if (ShowEmpty && result[IDs[i]].FilesInFolder == 0 && !AllFiles.ContainsKey(result[IDs[i]].FileReference))
                     {
                         AllFiles.Add(result[IDs[i]].FileReference, result[IDs[i]]);
                         if (!AllFiles.ContainsKey(result[IDs[i]].ParentDirectoryID))
@@ -479,20 +488,20 @@ namespace FileRecoveryWizard.Controls
         }
 
         /// <summary>
-        /// Runs drvDispose on the UI thread. If Invoke throws, for example while the handle is not
-        /// yet created, it raises createtreeError and retries after a short sleep, with no upper
-        /// limit on the number of retries.
+        /// Runs drvDispose on the UI thread, through the main window as threaComplete_proc does,
+        /// since the explorer may have no handle. If Invoke throws, it raises createtreeError and
+        /// retries after a short sleep.
         /// </summary>
         private void threadError_proc()
         {
             try
             {
-                if (this.InvokeRequired)
+                if (frmMain.myForm.InvokeRequired)
                 {
                     threadError d = threadError_proc;
                     try
                     {
-                        this.Invoke(d);
+                        frmMain.myForm.Invoke(d);
                     }
                     catch
                     {
@@ -1147,10 +1156,8 @@ namespace FileRecoveryWizard.Controls
             }
             if (fi != null)
             {
-                SolidBrush sb = new SolidBrush(childLV.ForeColor);
-                if (e.Item.Selected)
-                    sb = new SolidBrush(SystemColors.HighlightText);
-                SizeF sizeH = this.CreateGraphics().MeasureString("H", this.Font);
+                SolidBrush sb = new SolidBrush(e.Item.Selected ? SystemColors.HighlightText : childLV.ForeColor);
+                SizeF sizeH = e.Graphics.MeasureString("H", this.Font);
                 // Centres the text vertically: for a 17 px row with 13 px text, ypos = 8 - 6 = 2.
                 int ypos = e.Bounds.Height / 2 - (int)sizeH.Height / 2;
                 if (childLV.Columns[e.ColumnIndex].Tag.ToString() != "clName")
@@ -1158,7 +1165,7 @@ namespace FileRecoveryWizard.Controls
                     if (e.Item.Selected)
                     {
                         Color CurrenColor = SystemColors.Highlight;
-                        e.Graphics.FillRectangle(new SolidBrush(CurrenColor), e.Bounds);
+                        e.Graphics.FillRectangle(SystemBrushes.Highlight, e.Bounds);
                         Rectangle rextBordNum = new Rectangle(e.Bounds.Left + 5, e.Bounds.Top + ypos, e.Bounds.Width, e.Bounds.Height - ypos * 2);
                         e.Graphics.DrawString(e.SubItem.Text, this.Font, sb, rextBordNum, strF);
                     }
@@ -1166,7 +1173,7 @@ namespace FileRecoveryWizard.Controls
                     {
 
                         Rectangle rextBordNum = new Rectangle(e.Bounds.Left + 5, e.Bounds.Top + ypos, e.Bounds.Width, e.Bounds.Height - ypos * 2);
-                        e.Graphics.DrawString(e.SubItem.Text, this.Font, new SolidBrush(childLV.ForeColor), rextBordNum, strF);
+                        e.Graphics.DrawString(e.SubItem.Text, this.Font, sb, rextBordNum, strF);
                     }
                 }
                 else
@@ -1184,12 +1191,14 @@ namespace FileRecoveryWizard.Controls
                     {
                         if (fi.IsDeleted && fi.IsFile)
                         {
+                            br.Dispose();
                             br = new System.Drawing.Drawing2D.LinearGradientBrush(e.Bounds, Color.FromArgb(255, 255, 170, 170), CurrenColor, 0.0f);
                         }
                         g.FillRectangle(br, bord);
                     }
                     else
                     {
+                        br.Dispose();
                         if (fi.IsDeleted && fi.IsFile)
                         {
                             br = new System.Drawing.Drawing2D.LinearGradientBrush(e.Bounds, Color.FromArgb(255, 255, 170, 170), childLV.BackColor, 0.0f);
@@ -1204,14 +1213,18 @@ namespace FileRecoveryWizard.Controls
                     g.DrawImage(ExtHelper.images.Images[e.Item.ImageIndex], new Point(20, 0));
                     g.DrawString(e.SubItem.Text, childLV.Font, sb, txtbord, strF);
                     e.Graphics.DrawImage(bmp, e.Bounds.X, e.Bounds.Y);
+                    br.Dispose();
+                    g.Dispose();
+                    bmp.Dispose();
                 }
+                sb.Dispose();
             }
         }
 
         private void childLV_DrawColumnHeader(object sender, DrawListViewColumnHeaderEventArgs e)
         {
             e.DrawBackground();
-            SizeF sizeH = this.CreateGraphics().MeasureString("A", this.Font);
+            SizeF sizeH = e.Graphics.MeasureString("A", this.Font);
             int ypos = e.Bounds.Height / 2 - (int)sizeH.Height / 2;
             // Centres a 16 px sort icon: for a 24 px header, iconY = 12 - 8 = 4.
             int iconY = e.Bounds.Height / 2 - 8;
@@ -2019,12 +2032,13 @@ namespace FileRecoveryWizard.Controls
             {
                 string filename = fi.Name;
                 ulong pID = fi.ParentDirectoryID;
+                HashSet<ulong> seen = new HashSet<ulong>();
                 // Rebuilds the path by climbing parents up to any root marker: 555, 333 or the
-                // file system's root ID. The climb stops early if a parent is missing, which gives
-                // a partial path.
+                // file system's root ID. The climb stops early if a parent is missing or met
+                // twice, which gives a partial path.
                 while (!(pID == 555 || pID == 333 || pID == FS_total.RootDirectoryID))
                 {
-                    if (!AllFiles.ContainsKey(pID))
+                    if (!AllFiles.ContainsKey(pID) || !seen.Add(pID))
                     {
                         break;
                     }
@@ -2074,9 +2088,10 @@ namespace FileRecoveryWizard.Controls
             }
             string filename = fi.Name;
             ulong pID = fi.ParentDirectoryID;
+            HashSet<ulong> seen = new HashSet<ulong>();
             while (!(pID == 555 || pID == 333 || pID == FS_total.RootDirectoryID))
             {
-                if (!AllFiles.ContainsKey(pID))
+                if (!AllFiles.ContainsKey(pID) || !seen.Add(pID))
                 {
                     break;
                 }

@@ -164,13 +164,14 @@ namespace FileRecoveryWizard.Controls
 													// through its parents.
 													string text = this.drvExplorer.AllFiles[fileInformation.FileReference].Name;
 													ulong num = fileInformation.ParentDirectoryID;
+													HashSet<ulong> seen = new HashSet<ulong>();
 													// 555 and 333 act as stopping parent IDs, and a
 													// parent that is missing from AllFiles also ends the
-													// walk. The path therefore stops at the last known
-													// folder instead of failing.
+													// walk, as does a folder met twice. The path therefore
+													// stops at the last known folder instead of failing.
 													while (num != 555uL && num != 333uL)
 													{
-														if (!this.drvExplorer.AllFiles.ContainsKey(num))
+														if (!this.drvExplorer.AllFiles.ContainsKey(num) || !seen.Add(num))
 														{
 															break;
 														}
@@ -330,9 +331,10 @@ namespace FileRecoveryWizard.Controls
 				num = this.drvExplorer.TempFiles[id].ParentWrite__ID;
 				break;
 			}
+			HashSet<ulong> seen = new HashSet<ulong>();
 			while (num != 555uL && num != 333uL)
 			{
-				if (!this.drvExplorer.TempFiles.ContainsKey(num))
+				if (!this.drvExplorer.TempFiles.ContainsKey(num) || !seen.Add(num))
 				{
 					break;
 				}
@@ -448,6 +450,7 @@ namespace FileRecoveryWizard.Controls
 			}
 			catch
 			{
+				this.drvExplorer.treeFolder.EndUpdate();
 			    frmMain.myForm.mylog.CreateMessage(Constants.FindResult_FailedPath, FileRecoveryWizard.Classes.Log.LogType.error);
 			}
 		}
@@ -487,7 +490,7 @@ namespace FileRecoveryWizard.Controls
 			}
 			Bitmap bitmap = new Bitmap(e.Bounds.Width, e.Bounds.Height);
 			Graphics graphics = Graphics.FromImage(bitmap);
-			SizeF sizeF = this.CreateGraphics().MeasureString("A", this.Font);
+			SizeF sizeF = e.Graphics.MeasureString("A", this.Font);
 			int num = bitmap.Height / 2 - (int)sizeF.Height / 2;
 			string text = e.SubItem.Text;
 			Rectangle layoutRectangle = new Rectangle(38, num, e.Bounds.Width - 40, e.Bounds.Height - num * 2);
@@ -504,6 +507,7 @@ namespace FileRecoveryWizard.Controls
 			}
 			else if (e.Item.Selected)
 			{
+				solidBrush.Dispose();
 				solidBrush = new SolidBrush(SystemColors.HighlightText);
 			}
 			LinearGradientBrush linearGradientBrush = new LinearGradientBrush(e.Bounds, color, color, 0f, false);
@@ -513,12 +517,14 @@ namespace FileRecoveryWizard.Controls
 				// Deleted files get a pink-to-background gradient; deleted folders do not.
 				if (this.list[e.ItemIndex].IsDeleted && this.list[e.ItemIndex].IsFile)
 				{
+					linearGradientBrush.Dispose();
 					linearGradientBrush = new LinearGradientBrush(e.Bounds, Color.FromArgb(255, 255, 170, 170), color, 0f, false);
 				}
 				graphics.FillRectangle(linearGradientBrush, rectangle);
 			}
 			else
 			{
+				linearGradientBrush.Dispose();
 				if (this.list[e.ItemIndex].IsDeleted && this.list[e.ItemIndex].IsFile)
 				{
 					linearGradientBrush = new LinearGradientBrush(e.Bounds, Color.FromArgb(255, 255, 170, 170), this.fresultView.BackColor, 0f, false);
@@ -533,6 +539,10 @@ namespace FileRecoveryWizard.Controls
 			graphics.DrawImage(ExtHelper.images.Images[e.Item.ImageIndex], new Point(20, 0));
 			graphics.DrawString(text, this.fresultView.Font, solidBrush, layoutRectangle, this.drvExplorer.strF);
 			e.Graphics.DrawImage(bitmap, e.Bounds.X, e.Bounds.Y);
+			linearGradientBrush.Dispose();
+			solidBrush.Dispose();
+			graphics.Dispose();
+			bitmap.Dispose();
 		}
 
 		private void ResetUpDownColumn()
@@ -717,6 +727,7 @@ namespace FileRecoveryWizard.Controls
 			}
 			catch
 			{
+				this.drvExplorer.treeFolder.EndUpdate();
                 frmMain.myForm.mylog.CreateMessage(Constants.FindResult_FailedPath, FileRecoveryWizard.Classes.Log.LogType.error);
 			}
 		}

@@ -83,6 +83,8 @@ namespace FileRecoveryWizard.Finding
             decimal typed;
             if (decimal.TryParse(findcontent.numericUpDownSize.Text, out typed))
                 findcontent.numericUpDownSize.Value = Math.Max(0, Math.Min(typed, findcontent.numericUpDownSize.Maximum));
+            list.Clear();
+            findingOn = true;
             finding = new BackgroundWorker();
 
             finding.DoWork += new DoWorkEventHandler(finding_DoWork);
@@ -112,13 +114,15 @@ namespace FileRecoveryWizard.Finding
 
         /// <summary>
         /// Runs on the UI thread. If findingOn is already false, Stop was pressed and
-        /// btnCancel_Click has already reset the buttons, so only a log entry is written.
+        /// btnCancel_Click has already reset the buttons, so only a log entry is written and, for
+        /// check and uncheck, the tree is rebuilt over the states already changed.
         /// </summary>
         void finding_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             if (!findingOn)
             {
                 frmMain.myForm.mylog.CreateMessage(Constants.Find_Canceled, FileRecoveryWizard.Classes.Log.LogType.system);
+                if (findandcheck != FindAndCheck.find) driveExplorer.RebuildTree();
                 return;
             }
             findingOn = false;
@@ -167,17 +171,17 @@ namespace FileRecoveryWizard.Finding
         }
         /// <summary>
         /// A mask containing '.', '*' or '?' is turned into an anchored regex. For example "*.txt"
-        /// becomes ^.*[.]txt$. Any other text is used as an unanchored regex, so "abc" matches
-        /// "xabcx".
+        /// becomes ^.*\.txt$. Any other text is matched anywhere in the name, so "abc" matches
+        /// "xabcx". Other characters, such as parentheses, stand for themselves.
         /// </summary>
         private bool FitsMask(string fileName, string fileMask)
         {
             if (fileMask.Contains(".") || fileMask.Contains("*") || fileMask.Contains("?"))
             {
-                Regex mask = new Regex( '^' + fileMask.Replace(".", "[.]").Replace("*", ".*").Replace("?", ".") + '$', RegexOptions.IgnoreCase);
+                Regex mask = new Regex( '^' + Regex.Escape(fileMask).Replace(@"\*", ".*").Replace(@"\?", ".") + '$', RegexOptions.IgnoreCase);
                 return mask.IsMatch(fileName);
             }
-            Regex regMask=new Regex(fileMask, RegexOptions.IgnoreCase);
+            Regex regMask=new Regex(Regex.Escape(fileMask), RegexOptions.IgnoreCase);
             return regMask.IsMatch(fileName);
         }
         /// <summary>
@@ -187,9 +191,6 @@ namespace FileRecoveryWizard.Finding
         /// </summary>
         private bool Finding()
         {
-            // The flag is set here rather than in Search, so a stop pressed before the worker
-            // starts is overwritten. RunWorkerCompleted treats a false flag as a cancel.
-            findingOn = true;
             // The keys are copied so the loop walks a fixed snapshot, and the progress index i
             // lines up with progressBar.Maximum, which Search set from the same count.
             List<ulong> files = new List<ulong>(driveExplorer.AllFiles.Keys);
@@ -512,13 +513,13 @@ namespace FileRecoveryWizard.Finding
         }
 
         /// <summary>
-        /// All three tabs share one ucFindingContent, which is moved onto the selected page. The
-        /// index is read during Selecting, before the change takes effect.
+        /// All three tabs share one ucFindingContent, which is moved onto the page being selected.
+        /// During Selecting, SelectedIndex still holds the page being left.
         /// </summary>
         private void tabControl1_Selecting(object sender, TabControlCancelEventArgs e)
         {
-            findcontent.Parent = tabControl1.TabPages[tabControl1.SelectedIndex];
-            this.Text = tabControl1.TabPages[tabControl1.SelectedIndex].Text;
+            findcontent.Parent = e.TabPage;
+            this.Text = e.TabPage.Text;
         }
 
         private void Find_Load(object sender, EventArgs e)
@@ -532,9 +533,8 @@ namespace FileRecoveryWizard.Finding
             //help
             if (e.KeyCode == Keys.F1)
             {
-                // The help file is looked up in the current working directory, not the application
-                // folder.
-                helpProvider1.HelpNamespace = Directory.GetCurrentDirectory() + @"\documentrescuepro.chm";
+                // The help file is looked up in the application folder.
+                helpProvider1.HelpNamespace = Application.StartupPath + @"\documentrescuepro.chm";
                 Help.ShowHelp(this, helpProvider1.HelpNamespace, "/files/purchase.license.html");
             }
         }

@@ -179,7 +179,8 @@ namespace FileRecoveryWizard.Recovery
             if (!Settings.settings.KeepFolderStructure)
                 return folder;
             ulong pID = fi.ParentDirectoryID;
-            while (!(pID == 555 || pID == 333 || pID == drv.FS_total.RootDirectoryID) && drv.FullElements.ContainsKey(pID))
+            HashSet<ulong> seen = new HashSet<ulong>();
+            while (!(pID == 555 || pID == 333 || pID == drv.FS_total.RootDirectoryID) && drv.FullElements.ContainsKey(pID) && seen.Add(pID))
             {
                 folder = Path.Combine(drv.FullElements[pID].Name, folder);
                 pID = drv.FullElements[pID].ParentDirectoryID;

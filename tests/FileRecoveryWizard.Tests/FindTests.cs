@@ -39,6 +39,36 @@ namespace FileRecoveryWizard.Tests
         }
 
         [Fact]
+        public void SearchAfterAStoppedOneFindsOnlyItsOwnMatchesAndMaskCharactersAreLiteral()
+        {
+            new Settings();
+            using (frmMain main = new frmMain())
+            using (Timer closer = new Timer { Interval = 300 })
+            {
+                ucDriveExplorer drv = ScanTests.ScanToResults(main, TestImages.Fat(16));
+                Find find = new Find(drv);
+                find.Show(main);
+                ucFindingContent content = (ucFindingContent)find.tabControl1.TabPages[0].Controls[0];
+                content.checkBoxName.Checked = true;
+                content.BoxNameRegex.Text = "report (1).pdf";
+                // A search that finds nothing shows a message box; closing it leaves Tag empty.
+                closer.Tick += delegate { Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")?.Close(); };
+                closer.Start();
+                Button findButton = find.Controls.OfType<Button>().Single(b => b.Text == Constants.Find_btnFind);
+                findButton.PerformClick();
+                // Stop comes after the worker is done but before its completion is handled.
+                System.Threading.Thread.Sleep(500);
+                find.Controls.OfType<Button>().Single(b => b.Text == "&Stop").PerformClick();
+                Application.DoEvents();
+                Assert.Null(find.Tag);
+
+                findButton.PerformClick();
+                ScanTests.Pump(() => find.Tag != null);
+                Assert.Equal(new[] { "report (1).pdf" }, ((List<FileInformation>)find.Tag).Select(f => f.Name));
+            }
+        }
+
+        [Fact]
         public void SignatureTypeDetectTellsPictureTextAndBinary()
         {
             new Settings();

@@ -87,6 +87,38 @@ namespace FileRecoveryWizard.Tests
         }
 
         [Fact]
+        public void ResultsTakeKeysFrom1000FoldersListedBeforeTheirParentAndParentLoops()
+        {
+            new Settings();
+            using (frmMain main = new frmMain())
+            {
+                ucDriveExplorer drv = ScanToResults(main, TestImages.Fat(12));
+                drv.ShowEmpty = true;
+                // Outer (1000) holds only the empty Inner, which is listed first; Loop and Back
+                // name each other as parent.
+                drv.FullElements = new Dictionary<ulong, FileInformation>();
+                foreach (FileInformation f in new[] {
+                    new FileInformation { FileReference = FileSystem.RootID, ParentDirectoryID = 1, FilesInFolder = 3 },
+                    new FileInformation { FileReference = 1001, ParentDirectoryID = 1000, Name = "Inner" },
+                    new FileInformation { FileReference = 1000, ParentDirectoryID = FileSystem.RootID, Name = "Outer" },
+                    new FileInformation { FileReference = 1002, ParentDirectoryID = FileSystem.RootID, Name = "a.txt", Extension = "txt", IsFile = true, Size = 5, DateCreated = new DateTime(2020, 1, 2) },
+                    new FileInformation { FileReference = 1003, ParentDirectoryID = 1004, Name = "Loop", FilesInFolder = 1 },
+                    new FileInformation { FileReference = 1004, ParentDirectoryID = 1003, Name = "Back", FilesInFolder = 1 },
+                    new FileInformation { FileReference = 1005, ParentDirectoryID = 1003, Name = "b.txt", Extension = "txt", IsFile = true, Size = 5 } })
+                    drv.FullElements.Add(f.FileReference, f);
+                drv.CreateTreeFull(drv.FullElements);
+                Pump(() => drv.TempFiles.ContainsKey(1002));
+
+                Assert.Contains(1001UL, drv.AllFiles.Keys);
+                Assert.Equal("Outer", drv.TempFiles[1000].Name);
+                Assert.StartsWith("(txt)", drv.TempFiles[drv.TempFiles[1002].ParentType___ID].Name);
+                Assert.Equal("Outer", drv.CreatedFiles[1000].Name);
+                Controls.FileProperties.ucFileProperties properties = new Controls.FileProperties.ucFileProperties(drv);
+                Assert.True(System.Threading.Tasks.Task.Run(() => properties.InitObject(drv.TempFiles[1005], drv.TempFiles)).Wait(10000));
+            }
+        }
+
+        [Fact]
         public void ImageWithoutFatEndsWithThePlaceholderTree()
         {
             string img = Path.Combine(TestImages.Dir, "raw.img");

@@ -21,7 +21,7 @@ namespace FileRecoveryWizard.Tests
             { "Long File Name Document.txt", Text(5000, 2) },
             { "DATA.BIN", Bytes(3000, 3) },
             { "photo.png", Png(4) },
-            { "report.pdf", Concat(Encoding.ASCII.GetBytes("%PDF-1.4\n"), Text(20000, 5)) },
+            { "report (1).pdf", Concat(Encoding.ASCII.GetBytes("%PDF-1.4\n"), Text(20000, 5)) },
             { "big.bin", Bytes(100000, 6) },
             { "Docs/notes.txt", Text(700, 7) },
             { "Docs/Sub Folder/deep.txt", Text(9000, 8) },

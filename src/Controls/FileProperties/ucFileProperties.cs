@@ -163,8 +163,8 @@ namespace FileRecoveryWizard.Controls.FileProperties
 
             /// <summary>
             /// Returns empty if the record's own reference is missing from List. Otherwise it
-            /// prepends parent names until it reaches FilesFolderId, DeletedFolderId or a missing
-            /// parent. Example: "a.doc" in "docs" under FilesFolderId gives "docs\a.doc".
+            /// prepends parent names until it reaches FilesFolderId, DeletedFolderId, a missing
+            /// parent or a folder it has already passed. Example: "a.doc" in "docs" under FilesFolderId gives "docs\a.doc".
             /// </summary>
             private string GetPath()
             {
@@ -175,9 +175,10 @@ namespace FileRecoveryWizard.Controls.FileProperties
 
                 string s = List[FI.FileReference].Name;
                 ulong u = FI.ParentDirectoryID;
+                HashSet<ulong> seen = new HashSet<ulong>();
                 while (u != FilesFolderId && u != DeletedFolderId)
                 {
-                    if (!List.ContainsKey(u))
+                    if (!List.ContainsKey(u) || !seen.Add(u))
                     {
                         break;
                     }
@@ -224,11 +225,11 @@ namespace FileRecoveryWizard.Controls.FileProperties
                     Includes = new ReadOnlyCollection<string>(list);
                 }
                 Extension = FI.Extension;
-                // This lookup uses the extension as stored, while GetIco lower-cases it first.
-                if (ExtHelper.File_Descriptions.ContainsKey(Extension))
+                // Like GetIco, the lookup lower-cases the extension, as the keys are.
+                if (ExtHelper.File_Descriptions.ContainsKey(Extension.ToLower()))
                 {
-                    Group = ExtHelper.File_Descriptions[Extension].Group;
-                    Description = ExtHelper.File_Descriptions[Extension].Description;
+                    Group = ExtHelper.File_Descriptions[Extension.ToLower()].Group;
+                    Description = ExtHelper.File_Descriptions[Extension.ToLower()].Description;
                 }
             }
             public string Name { get; private set; }

@@ -34,7 +34,8 @@ namespace FileRecoveryWizard.Controls.ResultScan
             List<TestEDT.FileInformation> fielList = new List<FileInformation>(elementsList.Values);
             // Folder ids count up from 1000, one per new node. The first dated file creates its
             // year as 1000, its month as 1001 and its day as 1002. A later file in a new month of
-            // the same year adds only a month and a day, 1003 and 1004.
+            // the same year adds only a month and a day, 1003 and 1004. Keys the scan already holds
+            // are skipped.
             UInt64 id = 1000;
 
             int el = fielList.Count;
@@ -85,6 +86,7 @@ namespace FileRecoveryWizard.Controls.ResultScan
                         if (!RootChilds.ContainsKey(year))
                         {
                             rNode _yearNode = new rNode();
+                            while (elementsList.ContainsKey(id)) id++;
                             _yearNode.info.FileReference = id;
                             _yearNode.info.ParentDirectoryID = 555;
                             _yearNode.info.Name = year;
@@ -98,6 +100,7 @@ namespace FileRecoveryWizard.Controls.ResultScan
                         if (!RootChilds[year].dlist.ContainsKey(month))
                         {
                             rNode _monthNode = new rNode();
+                            while (elementsList.ContainsKey(id)) id++;
                             _monthNode.info.FileReference = id;
                             _monthNode.info.ParentDirectoryID = RootChilds[year].info.FileReference;
                             _monthNode.info.Name = month;
@@ -112,6 +115,7 @@ namespace FileRecoveryWizard.Controls.ResultScan
                         if (!RootChilds[year].dlist[month].dlist.ContainsKey(day))
                         {
                             rNode _dayNode = new rNode();
+                            while (elementsList.ContainsKey(id)) id++;
 
                             _dayNode.info.FileReference = id;
                             _dayNode.info.ParentDirectoryID = RootChilds[year].dlist[month].info.FileReference;
@@ -159,6 +163,7 @@ namespace FileRecoveryWizard.Controls.ResultScan
                         if (!RootChilds.ContainsKey("-"))
                         {
                             rNode _yearNode = new rNode();
+                            while (elementsList.ContainsKey(id)) id++;
                             _yearNode.info.FileReference = id;
                             _yearNode.info.ParentDirectoryID = 555;
                             _yearNode.info.Name = "-";

@@ -34,7 +34,8 @@ namespace FileRecoveryWizard.Controls.ResultScan
             List<FileInformation> list = new List<FileInformation>(elementsList.Values);
             int size = list.Count;
             // Synthetic node IDs start here. Group and extension IDs come from one counter, so the
-            // first group gets 1000 and its first extension entry 1001.
+            // first group gets 1000 and its first extension entry 1001; keys the scan already holds
+            // are skipped.
             UInt64 startID = 1000;
             // Iterates a snapshot of the values, so nodes added to elementsList during the loop
             // are not visited.
@@ -60,6 +61,7 @@ namespace FileRecoveryWizard.Controls.ResultScan
                     if (!RootChilds.ContainsKey(group))
                     {
                         groupNode = new rNode();
+                        while (elementsList.ContainsKey(startID)) startID++;
                         groupNode.info.FileReference = startID++;
                         // Every group node hangs under the node with ID 555, which must already
                         // exist in elementsList or the indexer on the next lines throws.
@@ -81,7 +83,7 @@ namespace FileRecoveryWizard.Controls.ResultScan
                     // description produce the same name share one entry.
                     if(!RootChilds[group].dlist.ContainsKey(description))
                     {
-                    
+                        while (elementsList.ContainsKey(startID)) startID++;
                         info.FileReference = startID;
                         RootChilds[group].info.ReservedFilesInFolder.Add(startID);
                         RootChilds[group].dlist.Add(info.Name, startID);

@@ -19,9 +19,10 @@ namespace FileRecoveryWizard.Controls.Preview.TypesPreview
 
             string path = fsinfo.list[fsinfo.fi.FileReference].Name;
             UInt64 parent = fsinfo.fi.ParentDirectoryID;
+            System.Collections.Generic.HashSet<UInt64> seen = new System.Collections.Generic.HashSet<UInt64>();
             while (parent != 555 && parent != 333)
             {
-                if (!fsinfo.list.ContainsKey(parent))
+                if (!fsinfo.list.ContainsKey(parent) || !seen.Add(parent))
                     break;
 
                 path = fsinfo.list[parent].Name + System.IO.Path.DirectorySeparatorChar + path;
