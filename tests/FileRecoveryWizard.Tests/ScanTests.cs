@@ -101,6 +101,29 @@ namespace FileRecoveryWizard.Tests
             }
         }
 
+        [Fact]
+        public void RescanOfAMissingImageHandsItsPlaceholderToTheResults()
+        {
+            new Settings();
+            using (frmMain main = new frmMain())
+            {
+                ucDriveExplorer drv = ScanToResults(main, TestImages.Fat(16));
+                FileSystemElement fat = Settings.SelectedDrive;
+                Settings.SelectedDrive = new ImageDrive(Path.Combine(TestImages.Dir, "gone.img"));
+                frmMain.wizard.Step = 4;
+                Pump(() => main.btnNext.Enabled);
+                Assert.Equal(4, frmMain.wizard.Step);
+                Assert.Same(Settings.SelectedDrive, drv.fsi);
+                Assert.Equal(new ulong[] { 333, 666, 123 }, drv.FullElements.Keys);
+
+                // Back to the first image: it is scanned again, as the explorer holds the other one.
+                Settings.SelectedDrive = fat;
+                frmMain.wizard.Step = 4;
+                Pump(() => frmMain.wizard.Step == 5);
+                Assert.Same(fat, drv.fsi);
+            }
+        }
+
         /// <summary>
         /// Goes from the drive step to the quick scan with img selected, and waits until the
         /// wizard has moved to the results and their folder tree is built.

@@ -52,8 +52,8 @@ namespace FileRecoveryWizard.Controls.LiteScan
         #region Initialization
         public void Init()
         {
-            // A completed scan counts only for the drive it ran on. drv is set only when a scan
-            // finishes with FS_total non-null.
+            // A completed scan counts only for the drive it ran on. drv is set when a scan
+            // finishes, with or without FS_total, since the explorer then holds its result.
             if (drv != null && drv != Settings.SelectedDrive)
                 scancomlete = false;
             frmMain.myForm.btnNext.Enabled = scancomlete;
@@ -92,7 +92,7 @@ namespace FileRecoveryWizard.Controls.LiteScan
             {
                 // Subscribe before CreateTreeFull so a completion raised during the call is
                 // caught. ScanComplete removes both handlers, keeping one subscription per run. If
-                // anything here throws, it is swallowed and neither handler runs.
+                // anything here throws, the scan ends as on a tree error.
                 frmMain.wizard.scanresultStep.ucDriveExplorer1.createtreeError += new EventHandler(ucDriveExplorer1_createtreeError);
                 frmMain.wizard.scanresultStep.ucDriveExplorer1.createtreeOk += new EventHandler(ucDriveExplorer1_createtreeOk);
                 frmMain.wizard.scanresultStep.ucDriveExplorer1.InitComplete = false;
@@ -100,7 +100,7 @@ namespace FileRecoveryWizard.Controls.LiteScan
                 frmMain.wizard.scanresultStep.ucDriveExplorer1.ShowEmpty = Settings.settings.ShowEmpty;
                 frmMain.wizard.scanresultStep.ucDriveExplorer1.CreateTreeFull(frmMain.wizard.scanresultStep.ucDriveExplorer1.FullElements);
             }
-            catch { }
+            catch { ScanComplete("File System scan Error."); }
         }
 
         void ucDriveExplorer1_createtreeOk(object sender, EventArgs e)
@@ -137,11 +137,11 @@ namespace FileRecoveryWizard.Controls.LiteScan
                 frmMain.myForm.btnNext.Enabled = true;
 
                 frmMain.myForm.mylog.CreateMessage(txt, Classes.Log.LogType.system);
+                drv = Settings.SelectedDrive;
                 if (FS_total == null)
                     labelElements.Text = string.Format(Constants.LiteScan_Elements, 0);
                 else
                 {
-                    drv = Settings.SelectedDrive;
                     labelElements.Text = string.Format(Constants.LiteScan_Elements, FS_total.TotalElements);
                     frmMain.wizard.Step++;
                 }
@@ -191,6 +191,7 @@ namespace FileRecoveryWizard.Controls.LiteScan
                 }
                 catch (Exception ex)
                 {
+                    FS_total = null;
                     frmMain.myForm.mylog.CreateMessage(ex.Message, Classes.Log.LogType.error);
                     frmMain.myForm.mylog.CreateMessage(ex.StackTrace, Classes.Log.LogType.error);
                 }
@@ -227,9 +228,13 @@ namespace FileRecoveryWizard.Controls.LiteScan
 
                 }
 
+                // Set on the worker thread before ProgressFinish reads FullElements on the UI
+                // thread; a failed scan hands over its placeholder tree and a null FS_total.
+                frmMain.wizard.scanresultStep.ucDriveExplorer1.FullElements = FullElements;
+                frmMain.wizard.scanresultStep.ucDriveExplorer1.fsi = o as FileSystemElement;
+                frmMain.wizard.scanresultStep.ucDriveExplorer1.FS_total = FS_total;
                 // FullElements is never null at this point, so only a null FS_total takes this
-                // path. The explorer's FullElements, fsi and FS_total then keep their earlier
-                // values.
+                // path.
                 if (FullElements == null || FS_total == null)
                 {
                     if (this.InvokeRequired)
@@ -247,12 +252,6 @@ namespace FileRecoveryWizard.Controls.LiteScan
                     return;
                 }
                 frmMain.myForm.mylog.CreateMessage("scan().. OK", Classes.Log.LogType.system);
-                // Set on the worker thread before ProgressFinish reads FullElements on the UI
-                // thread.
-                frmMain.wizard.scanresultStep.ucDriveExplorer1.FullElements = FullElements;
-                frmMain.wizard.scanresultStep.ucDriveExplorer1.fsi = o as FileSystemElement;
-                frmMain.wizard.scanresultStep.ucDriveExplorer1.FS_total = FS_total;
-
 
 
                 if (this.InvokeRequired)
