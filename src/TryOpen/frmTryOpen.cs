@@ -108,6 +108,8 @@ namespace FileRecoveryWizard.TryOpen
 		#region Private Methodss
 		private void btnCancel_Click(object sender, EventArgs e)
 		{
+			if (thread != null)
+				thread.CancelAsync();
 			Close();
 		}
 		private void TryOpenFile()
@@ -117,7 +119,8 @@ namespace FileRecoveryWizard.TryOpen
             // Progress is reset before subscribing so the label counts from zero for this file.
             _drv.FS_total.RecoveryProgressBytes = 0;
             _drv.FS_total.ChangeRecoveryProgress += new EventHandler(FS_total_ChangeRecoveryProgress);
-            // Only the first selected item is used; an empty selection or a folder starts nothing.
+            // Only the first selected item is used; an empty selection or a folder starts nothing
+            // and closes the dialog.
             if (_drv.childLV.SelectedIndices.Count > 0)
             {
                 FileInformation fi = _drv.list[_drv.childLV.SelectedIndices[0]];
@@ -137,12 +140,13 @@ namespace FileRecoveryWizard.TryOpen
                     try
                     {
                         // CreateDirectory does nothing if the folder exists. On failure the error
-                        // is logged and no recovery starts.
+                        // is logged, no recovery starts and the dialog closes.
                         Directory.CreateDirectory(Settings.settings.TempFolder);
                     }
                     catch (Exception ex)
                     {
                         frmMain.myForm.mylog.CreateMessage(ex.ToString(), Log.LogType.error);
+                        Close();
                         return;
                     }
 
@@ -154,9 +158,11 @@ namespace FileRecoveryWizard.TryOpen
                     thread.RunWorkerCompleted += new RunWorkerCompletedEventHandler(thread_RunWorkerCompleted);
                     // Инициируем процесс распаковки - копирования
                     thread.RunWorkerAsync(fi);
+                    return;
                 }
 
             }
+            Close();
 		}
 
         
@@ -178,6 +184,9 @@ namespace FileRecoveryWizard.TryOpen
                 this.Close();
                 return;
             }
+            // Cancel has already closed the dialog; the recovered file is not opened.
+            if (e.Cancelled)
+                return;
 
             FileInformation fi = (FileInformation)e.Result;
 
@@ -193,6 +202,7 @@ namespace FileRecoveryWizard.TryOpen
             FileInformation fi = (FileInformation)e.Argument;
             _drv.FS_total.RecoverFile(fi, GetRecoveryPath(fi));
             e.Result = fi;
+            e.Cancel = thread.CancellationPending;
         }
 
         /// <summary>
@@ -238,6 +248,8 @@ namespace FileRecoveryWizard.TryOpen
         {
             if(thread != null)
                 thread.Dispose();
+            if (_drv != null)
+                _drv.FS_total.ChangeRecoveryProgress -= new EventHandler(FS_total_ChangeRecoveryProgress);
         }
 
         private void frmTryOpen_KeyDown(object sender, KeyEventArgs e)

@@ -37,7 +37,7 @@ namespace CommonLibrary
                     args = "\"" + file + "\"";
                     file = "xdg-open";
                 }
-                Process.Start(file, args ?? "");
+                using (Process.Start(file, args ?? "")) { }
             }
             catch (Win32Exception ex)
             {

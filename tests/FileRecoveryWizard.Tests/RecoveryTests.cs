@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using FileRecoveryWizard.Controls;
 using FileRecoveryWizard.Recovery;
+using FileRecoveryWizard.TryOpen;
 using TestEDT;
 using Xunit;
 
@@ -99,6 +102,42 @@ namespace FileRecoveryWizard.Tests
                 Assert.Equal(3, frmMain.wizard.Step);
                 Assert.Empty(drv.CheckedList);
             }
+        }
+
+        [Fact]
+        public void TryOpenCancelledWhileRecoveringOpensNothing()
+        {
+            new Settings();
+            List<string> boxes = new List<string>();
+            using (frmMain main = new frmMain())
+            using (System.Threading.ManualResetEventSlim hold = new System.Threading.ManualResetEventSlim())
+            using (frmTryOpen f = new frmTryOpen())
+            using (Timer closer = new Timer { Interval = 100 })
+            {
+                ucDriveExplorer drv = ScanTests.ScanToResults(main, TestImages.Fat(16));
+                drv.treeFolder.SelectedNode = drv.treeFolder.Root.Children[0];
+                drv.childLV.SelectedIndices.Add(drv.list.FindIndex(x => x.Name == "DATA.BIN"));
+                // The recovery waits at its first progress until Cancel is pressed. Opening the
+                // file would show a message box here (no desktop handler).
+                drv.FS_total.ChangeRecoveryProgress += delegate { hold.Wait(10000); };
+                closer.Tick += delegate
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(o => o.GetType().Name == "MessageBoxForm");
+                    if (box != null)
+                    {
+                        boxes.Add(box.Text);
+                        box.Close();
+                    }
+                };
+                closer.Start();
+                f.Show(main);
+                FieldInfo worker = typeof(frmTryOpen).GetField("thread", BindingFlags.Instance | BindingFlags.NonPublic);
+                ScanTests.Pump(() => worker.GetValue(f) != null);
+                ((Button)f.Controls.Find("btnCancel", true)[0]).PerformClick();
+                hold.Set();
+                ScanTests.Pump(() => !((System.ComponentModel.BackgroundWorker)worker.GetValue(f)).IsBusy);
+            }
+            Assert.Empty(boxes);
         }
 
         [Fact]
