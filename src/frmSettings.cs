@@ -356,12 +356,14 @@ namespace FileRecoveryWizard
 
 		private void btnBrowse_Click(object sender, EventArgs e)
 		{
-			var fd = new FolderBrowserDialog();
-			if (fd.ShowDialog() != DialogResult.OK)
-				return;
+			using (var fd = new FolderBrowserDialog())
+			{
+				if (fd.ShowDialog() != DialogResult.OK)
+					return;
 
-			string path = fd.SelectedPath;
-			txtBoxTempPath.Text = path;
+				string path = fd.SelectedPath;
+				txtBoxTempPath.Text = path;
+			}
 		}
 
 		private void btnHelp_Click(object sender, EventArgs e)
@@ -412,9 +414,9 @@ namespace FileRecoveryWizard
 				ftype = !ftype;
 				signList.Sort((a, b) => {
 					if (!ftype)
-						return b.filetype.CompareTo(a.filetype);
+						return string.Compare(b.filetype, a.filetype);
 					else
-						return a.filetype.CompareTo(b.filetype);
+						return string.Compare(a.filetype, b.filetype);
 				});
 				extView.Refresh();
 			}

@@ -52,6 +52,28 @@ namespace FileRecoveryWizard.Tests
         }
 
         [Fact]
+        public void DescriptionColumnSortsATypeWithoutDescription()
+        {
+            new Settings();
+            if (Signatures.SignaturesList == null)
+                Application.Run(new frmSplash());
+            Signatures.SignaturesList[-1] = new BraviRex.Signatures.Signatures.FileSignatures { ID = -1, extension = ".xyz" };
+            try
+            {
+                using (frmSettings frm = new frmSettings())
+                {
+                    frm.Show();
+                    typeof(frmSettings).GetMethod("extView_ColumnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { null, new ColumnClickEventArgs(1) });
+                    Assert.Equal(".xyz", Field<List<BraviRex.Signatures.Signatures.FileSignatures>>(frm, "signList")[0].extension);
+                }
+            }
+            finally
+            {
+                Signatures.SignaturesList.Remove(-1);
+            }
+        }
+
+        [Fact]
         public void KeyEnteredInRegistrationStepIsRefused()
         {
             new Settings();
