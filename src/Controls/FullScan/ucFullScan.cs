@@ -371,6 +371,9 @@ namespace FileRecoveryWizard.Controls.FullScan
 
         private void mapPainter_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // The replaced map is freed here, on the UI thread, where no paint can be using it.
+            if (e.Error == null && e.Result != null)
+                ((Bitmap)e.Result).Dispose();
             panelMap.Refresh();
             mapInit = false;
             UpdateWaitDraw();
@@ -389,7 +392,8 @@ namespace FileRecoveryWizard.Controls.FullScan
 
         /// <summary>
         /// Runs on a BackgroundWorker thread and builds a fresh bitmap. It swaps tmap in one
-        /// assignment, so the paint handler sees either the old map or the new one.
+        /// assignment, so the paint handler sees either the old map or the new one; the old one
+        /// is passed on as the result and disposed on completion.
         /// </summary>
         private void mapPainter_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -443,6 +447,8 @@ namespace FileRecoveryWizard.Controls.FullScan
                 }
                 k++;
             }
+            dc.Dispose();
+            e.Result = tmap;
             tmap = newmap;
         }
 
@@ -659,7 +665,7 @@ namespace FileRecoveryWizard.Controls.FullScan
             rectInControl = new Rectangle(p.X, p.Y, 11, 11);
 
             int count = 0;
-            if (fs.BlocksInfo.ContainsKey((ulong)PointerBlock))
+            if (fs.BlocksInfo != null && fs.BlocksInfo.ContainsKey((ulong)PointerBlock))
                 count = fs.BlocksInfo[(ulong)PointerBlock].Files.Count;
 
             if (entry)
@@ -667,7 +673,7 @@ namespace FileRecoveryWizard.Controls.FullScan
                 // The label is rebuilt only when the pointer moves to a different block.
                 if (tempblock != PointerBlock) tempblock = PointerBlock;
                 else return;
-                if (!fs.BlocksInfo.ContainsKey((ulong)PointerBlock)) return;
+                if (fs.BlocksInfo == null || !fs.BlocksInfo.ContainsKey((ulong)PointerBlock)) return;
                 if (fs.BlocksInfo[(ulong)PointerBlock].IsFree) lblCursorInf.Text = string.Format(Constants.FullScan_MouseSelectedBlock, PointerBlock);
                 else if (count == 0) lblCursorInf.Text = string.Format(Constants.FullScan_MouseSelectedBlockFat, PointerBlock);
                 else lblCursorInf.Text = string.Format(Constants.FullScan_MouseSelectedBlockNotFree, PointerBlock, count);
@@ -697,7 +703,7 @@ namespace FileRecoveryWizard.Controls.FullScan
             // After MouseLeave PointerBlock is -1, which the ContainsKey check below skips.
             // Indices at or past MaxThumbs are ignored.
             if (PointerBlock >= MaxThumbs) return;
-            if (fs.BlocksInfo.ContainsKey((ulong)PointerBlock))
+            if (fs.BlocksInfo != null && fs.BlocksInfo.ContainsKey((ulong)PointerBlock))
             {
                 frmBlockInformation fr = new frmBlockInformation(fs, (ulong)PointerBlock);
                 fr.ShowDialog(frmMain.myForm);
