@@ -365,12 +365,11 @@ namespace FileRecoveryWizard
                           Marshal.ThrowExceptionForHR(Marshal.GetHRForLastWin32Error());
                       }
                       VolumeGUID = Buf.ToString();
-                      // The call returns a name ending in a backslash; the check looks at the
-                      // second-to-last character, and a string shorter than two characters throws
-                      // and is swallowed.
-                      if (VolumeGUID[VolumeGUID.Length - 2] == '\\')
+                      // The call returns a name ending in a backslash, which is removed; an empty
+                      // string throws and is swallowed.
+                      if (VolumeGUID[VolumeGUID.Length - 1] == '\\')
                       {
-                          VolumeGUID = VolumeGUID.Remove(VolumeGUID.Length - 2);
+                          VolumeGUID = VolumeGUID.Remove(VolumeGUID.Length - 1);
                       }
                   }
                   catch { }

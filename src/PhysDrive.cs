@@ -58,10 +58,10 @@ namespace FileRecoveryWizard
             TotalCylinders = WriteValue<UInt64>(TotalCylinders, disk, "TotalCylinders");
             Size = WriteValue<UInt64>(Size, disk, "Size");
             SystemPath = WriteValue<String>(SystemPath, disk, "DeviceID");
-            // The device number is taken as the last character of DeviceID, so it holds only one
-            // digit; a disk numbered 10 or more gives only its final digit.
+            // The device number is taken as the digits that end DeviceID, e.g. 10 for
+            // \\.\PHYSICALDRIVE10.
             if (SystemPath != null)
-                DeviceNumber = SystemPath[SystemPath.Length - 1].ToString();
+                DeviceNumber = SystemPath.Substring(SystemPath.TrimEnd("0123456789".ToCharArray()).Length);
             State = WriteValue<String>(State, disk, "Status");
 
 

@@ -8,6 +8,8 @@ namespace FileRecoveryWizard.Controls
 {
     public partial class ucPhysDriveInfo : UserControl
     {
+        private Font bold;
+
         /// <summary>
         /// InitializeComponent must run first, because the two columns exist only after it. The
         /// designer's "Name" and "Value" captions are then replaced with the localized ones.
@@ -15,6 +17,7 @@ namespace FileRecoveryWizard.Controls
         public ucPhysDriveInfo()
         {
             InitializeComponent();
+            bold = new Font(Font, FontStyle.Bold);
 
             listView1.Columns[0].Text = Constants.DriveInfo_clmName;
             listView1.Columns[1].Text = Constants.DriveInfo_clmValue;
@@ -75,10 +78,10 @@ namespace FileRecoveryWizard.Controls
 
             List<ListViewItem> IVL = new List<ListViewItem>();
 
-            // A one-element array leaves the value column blank for header rows. Each header gets
-            // its own bold Font derived from the control's Font.
+            // A one-element array leaves the value column blank for header rows. The headers share
+            // one bold Font derived from the control's Font.
             ListViewItem tmp = new ListViewItem(new string[] { Constants.DriveInfo_ImageIdentificator });
-            tmp.Font = new Font(Font, FontStyle.Bold);
+            tmp.Font = bold;
             IVL.Add(tmp);
 
             tmp = new ListViewItem(new string[] { "    " + Constants.DriveInfo_Name, d.Name });
@@ -105,7 +108,7 @@ namespace FileRecoveryWizard.Controls
             IVL.Add(tmp);
 
             tmp = new ListViewItem(new string[] { Constants.DriveInfo_Properties });
-            tmp.Font = new Font(Font, FontStyle.Bold);
+            tmp.Font = bold;
             IVL.Add(tmp);
 
             tmp = new ListViewItem(new string[] { "    " + Constants.DriveInfo_TotalSpace, d.TotalSpace.ToString() });
@@ -127,7 +130,7 @@ namespace FileRecoveryWizard.Controls
             IVL.Add(tmp);
 
             tmp = new ListViewItem(new string[] { Constants.DriveInfo_Geometry });
-            tmp.Font = new Font(Font, FontStyle.Bold);
+            tmp.Font = bold;
             IVL.Add(tmp);
 
             // Rounds up so that a trailing partial sector still counts. For example, 1000 bytes at
@@ -148,7 +151,7 @@ namespace FileRecoveryWizard.Controls
             IVL.Add(tmp);
 
             tmp = new ListViewItem(new string[] { Constants.DriveInfo_State });
-            tmp.Font = new Font(Font, FontStyle.Bold);
+            tmp.Font = bold;
             IVL.Add(tmp);
 
             tmp = new ListViewItem(new string[] { "    " + Constants.DriveInfo_State, d.IsReady ? Constants.DriveInfo_Ready : Constants.DriveInfo_NotReady });
@@ -174,7 +177,7 @@ namespace FileRecoveryWizard.Controls
             List<ListViewItem> IVL = new List<ListViewItem>();
 
             ListViewItem tmp = new ListViewItem(new string[] { Constants.DriveInfo_LogicalDiscIdent });
-            tmp.Font = new Font(Font, FontStyle.Bold);
+            tmp.Font = bold;
             IVL.Add(tmp);
 
             tmp = new ListViewItem(new string[] { "    " + Constants.DriveInfo_Name, d.Name });
@@ -206,7 +209,7 @@ namespace FileRecoveryWizard.Controls
             IVL.Add(tmp);
 
             tmp = new ListViewItem(new string[] { Constants.DriveInfo_Properties });
-            tmp.Font = new Font(Font, FontStyle.Bold);
+            tmp.Font = bold;
             IVL.Add(tmp);
 
             try
@@ -238,7 +241,7 @@ namespace FileRecoveryWizard.Controls
             IVL.Add(tmp);
 
             tmp = new ListViewItem(new string[] { Constants.DriveInfo_LogicalGeometry });
-            tmp.Font = new Font(Font, FontStyle.Bold);
+            tmp.Font = bold;
             IVL.Add(tmp);
 
             // The size format receives the readable size and the exact byte count, in that order.
@@ -291,7 +294,7 @@ namespace FileRecoveryWizard.Controls
             IVL.Add(tmp);
 
             tmp = new ListViewItem(new string[] { Constants.DriveInfo_LogicalDiskState });
-            tmp.Font = new Font(Font, FontStyle.Bold);
+            tmp.Font = bold;
             IVL.Add(tmp);
 
             tmp = new ListViewItem(new string[] { "    " + Constants.DriveInfo_State, d.IsReady ? Constants.DriveInfo_Ready : Constants.DriveInfo_NotReady });
@@ -312,7 +315,7 @@ namespace FileRecoveryWizard.Controls
             List<ListViewItem> IVL = new List<ListViewItem>();
             
             ListViewItem tmp = new ListViewItem(new string[] { Constants.DriveInfo_DeviceIdentificator });
-            tmp.Font = new Font(Font, FontStyle.Bold);
+            tmp.Font = bold;
             IVL.Add(tmp);
 
             tmp = new ListViewItem(new string[] { "    " + Constants.DriveInfo_SysPath, drive.SystemPath });
@@ -331,7 +334,7 @@ namespace FileRecoveryWizard.Controls
             IVL.Add(tmp);
 
             tmp = new ListViewItem(new string[] { Constants.DriveInfo_Properties });
-            tmp.Font = new Font(Font, FontStyle.Bold);
+            tmp.Font = bold;
             IVL.Add(tmp);
 
             tmp = new ListViewItem(new string[] { "    " + Constants.DriveInfo_MediaType, drive.MediaType });
@@ -341,7 +344,7 @@ namespace FileRecoveryWizard.Controls
             IVL.Add(tmp);
 
             tmp = new ListViewItem(new string[] { Constants.DriveInfo_DeviceGeometry });
-            tmp.Font = new Font(Font, FontStyle.Bold);
+            tmp.Font = bold;
             IVL.Add(tmp);
 
             // Size is cast to long for BytesToStr. The sector row below uses the uncast value.
@@ -368,7 +371,7 @@ namespace FileRecoveryWizard.Controls
             IVL.Add(tmp);
 
             tmp = new ListViewItem(new string[] { Constants.DriveInfo_DeviceState });
-            tmp.Font = new Font(Font, FontStyle.Bold);
+            tmp.Font = bold;
             IVL.Add(tmp);
 
             tmp = new ListViewItem(new string[] { "    " + Constants.DriveInfo_State, drive.State});

@@ -42,7 +42,7 @@ namespace FileRecoveryWizard.Controls.Preview
                         bool isoutOff = false;
                         foreach (Signature sign in signToCheck.signatures)
                         {
-                            if (sign.offset + sign.bytes.Length / 2 > str.Length)
+                            if (sign.offset + sign.bytes.Length > str.Length)
                                 isoutOff = true;
                             else
                             {

@@ -56,6 +56,7 @@ public class ucTargetFolder : UserControl
         {
             this.tbFolder.Text = this.ConfirmPath(folderBrowserDialog.SelectedPath);
         }
+        folderBrowserDialog.Dispose();
     }
 
     private string ConfirmPath(string path)
@@ -166,6 +167,7 @@ public class ucTargetFolder : UserControl
         frmSettings frm = new frmSettings();
         frm.tcSettings.SelectedTab = frm.tabTryOpen;
         frm.ShowDialog(frmMain.myForm);
+        frm.Dispose();
         // Reread after the dialog closes, since the temporary folder may have changed there.
         this.tbTempFolder.Text = Settings.settings.TempFolder;
     }

@@ -219,9 +219,11 @@ namespace FileRecoveryWizard.Controls.ucDrives
         }
 
         #region events
+        private Font boldFont;
         /// <summary>
         /// Level-2 nodes are the children of top-level nodes, such as physical drives and loaded
-        /// images. Their size text is drawn bold while one of their partitions is selected.
+        /// images. Their size text is drawn bold while one of their partitions is selected, in one
+        /// bold font made at the first such draw.
         /// </summary>
         void nodeTextBox2_DrawText(object sender, DrawEventArgs e)
         {
@@ -231,7 +233,7 @@ namespace FileRecoveryWizard.Controls.ucDrives
             foreach (TreeNodeAdv n in e.Node.Children)
             {
                 if (n.IsSelected)
-                    e.Font = new Font(e.Font, FontStyle.Bold);
+                    e.Font = boldFont ?? (boldFont = new Font(e.Font, FontStyle.Bold));
             }
         }
         /// <summary>
@@ -245,7 +247,7 @@ namespace FileRecoveryWizard.Controls.ucDrives
             foreach (TreeNodeAdv n in e.Node.Children)
             {
                 if (n.IsSelected)
-                    e.Font = new Font(e.Font, FontStyle.Bold);
+                    e.Font = boldFont ?? (boldFont = new Font(e.Font, FontStyle.Bold));
             }
         }
         private void treeDrives_SelectionChanged(object sender, EventArgs e)
