@@ -9,7 +9,6 @@ using FileRecoveryWizard.Controls.LiteScan;
 using FileRecoveryWizard.Controls.Welcome;
 using FileRecoveryWizard.Controls.ResultScan;
 using FileRecoveryWizard.Controls.ucDrives;
-using FileRecoveryWizard.Controls.ucNavigator;
 using FileRecoveryWizard.Controls.ucRegister;
 namespace FileRecoveryWizard.Classes
 {

@@ -55,16 +55,3 @@ namespace RenveTec.FullScan
         public List<LostFileInfo> Files { get; private set; }
     }
 }
-
-// Named by usings in src/Controls/FullScan/ucFullScan.cs; nothing of theirs is used.
-namespace RenveTec.Types
-{
-}
-
-namespace RenveTec.Classes.FullScan
-{
-}
-
-namespace RenveTec.Classes.FullScan.RAW
-{
-}

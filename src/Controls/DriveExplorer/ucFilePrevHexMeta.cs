@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 
 using FileRecoveryWizard.Classes;
-using My.Utilites;
 namespace FileRecoveryWizard.Controls.DriveExplorer
 {
     public partial class ucFilePrevHexMeta : UserControl

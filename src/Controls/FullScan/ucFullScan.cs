@@ -1,15 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using BraviRex;
 using FileRecoveryWizard.Classes;
 using FileRecoveryWizard.Classes.FullScanClasses;
 using TestEDT;
-using RenveTec.Types;
 using System.Drawing;
 using System.Threading;
-using RenveTec.Classes.FullScan;
-using RenveTec.Classes.FullScan.RAW;
 using System.ComponentModel;
 using System.Drawing.Drawing2D;
 using FileRecoveryWizard.Properties;

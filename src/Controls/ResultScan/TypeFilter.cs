@@ -1,4 +1,3 @@
-using Explorer;
 using System;
 using System.Collections.Generic;
 using TestEDT;
