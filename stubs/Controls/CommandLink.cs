@@ -1,3 +1,5 @@
+// Stand-in for the command-link button (LinkNet.CommandLink) that ucFinish uses; written from its
+// callers.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,3 +1,5 @@
+// Stand-in for the progress bar control (My.Controls.Windows7ProgressBar) that ucLiteScan uses;
+// written from its callers. It is a plain ProgressBar: the taskbar progress is not shown.
 using System.Windows.Forms;
 
 namespace My.Controls
