@@ -60,7 +60,7 @@ namespace FileRecoveryWizard
         /// Returns the WMI property prop of obj converted to T, or current when obj has no such
         /// property or its value is null.
         /// </summary>
-        protected T WriteValue<T>(T current, ManagementObject obj, string prop)
+        protected T ReadValue<T>(T current, ManagementObject obj, string prop)
         {
             try
             {

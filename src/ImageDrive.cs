@@ -18,13 +18,13 @@ namespace FileRecoveryWizard
             // a live drive.
             Name = Path.GetFileName(path);
             Category = DriveCategory.Image;
-            DriveTypE = "Drive image";
+            DriveTypeText = "Drive image";
             try
             {
                 FileInfo file = new FileInfo(path);
                 TotalSpace = file.Length;
                 PartSpace = TotalSpace;
-                DateCreadted = file.CreationTime;
+                DateCreated = file.CreationTime;
 
                 TestEDT.FileSystem fs = TestEDT.FileSystem.GetFileSystem(path, 0, TotalSpace);
                 FileSystem = fs.FileSystemName;
@@ -51,7 +51,7 @@ namespace FileRecoveryWizard
                 Label = string.Format("[{0}]", VolumeLabel);
         }
 
-        public DateTime DateCreadted
+        public DateTime DateCreated
         {
             get { return _dateCreated; }
             set { _dateCreated = value; }

@@ -103,11 +103,11 @@ namespace FileRecoveryWizard
             set { _hiddenSectors = value; }
         }
 
-        private string _driveTypE = "";
-        public string DriveTypE
+        private string _driveTypeText = "";
+        public string DriveTypeText
         {
-            get { return _driveTypE; }
-            set { _driveTypE = value; }
+            get { return _driveTypeText; }
+            set { _driveTypeText = value; }
         }
 
         private string _volumeLabel = "";
@@ -156,7 +156,7 @@ namespace FileRecoveryWizard
 
         private string _systemPath = "";
         private string _description = "";
-        private string _driveLatter = "";
+        private string _driveLetter = "";
         private string _driveLabel = "";
         private string _fileSystem = "";
 
@@ -209,10 +209,10 @@ namespace FileRecoveryWizard
             set { _blockSize = value; }
         }
 
-        public string DriveLatter
+        public string DriveLetter
         {
-            get { return _driveLatter; }
-            set { _driveLatter = value; }
+            get { return _driveLetter; }
+            set { _driveLetter = value; }
         }
         
         public string DriveLabel
@@ -291,7 +291,7 @@ namespace FileRecoveryWizard
         public LogicalDrive(ManagementObject disk, List<FileSystem.myrec> guids)
             : this()
         {
-            String s = WriteValue<String>(Name, disk, "Caption");
+            String s = ReadValue<String>(Name, disk, "Caption");
             TotalSpace = Convert.ToInt64(disk["Size"]);
             // Partitions and drives are named after their volume GUID instead of the caption, so
             // the raw path opened below points at the volume itself.
@@ -337,11 +337,10 @@ namespace FileRecoveryWizard
                   else PartSpace = TotalSpace;
                   HiddenSectors = result.HiddenSectors;
                   PartitionNumber = result.PartitionNumber;
-                  PartitionOffset = (long)result.StartingOffset;
+                  PartitionOffset = result.StartingOffset;
                   BootIndicator = result.BootIndicator;
                   RewritePartition = result.RewritePartition;
                   RecognizedPartition = result.RecognizedPartition;
-                  BootIndicator = result.BootIndicator;
                   BytesPerSector = result.BytesPerSector;
                   NumberOfFreeClusters = result.cNumberOfFreeClusters;
                   SectorPerClaster = result.cSectorsPerCluster;

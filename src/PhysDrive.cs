@@ -48,21 +48,21 @@ namespace FileRecoveryWizard
         public PhysDrive(ManagementObject disk)
             : this()
         {
-            Name = WriteValue<String>(Name, disk, "Model");
+            Name = ReadValue<String>(Name, disk, "Model");
             // With no model name the WMI Tag, the device path, is used; a missing Tag throws here.
             if (Name == String.Empty)
                 Name = disk["Tag"].ToString();
-            BytesPerSector = WriteValue<UInt32>(BytesPerSector, disk, "BytesPerSector");
-            SectorsPerTrack = WriteValue<UInt32>(SectorsPerTrack, disk, "SectorsPerTrack");
-            TracksPerCylinder = WriteValue<UInt32>(TracksPerCylinder, disk, "TracksPerCylinder");
-            TotalCylinders = WriteValue<UInt64>(TotalCylinders, disk, "TotalCylinders");
-            Size = WriteValue<UInt64>(Size, disk, "Size");
-            SystemPath = WriteValue<String>(SystemPath, disk, "DeviceID");
+            BytesPerSector = ReadValue<UInt32>(BytesPerSector, disk, "BytesPerSector");
+            SectorsPerTrack = ReadValue<UInt32>(SectorsPerTrack, disk, "SectorsPerTrack");
+            TracksPerCylinder = ReadValue<UInt32>(TracksPerCylinder, disk, "TracksPerCylinder");
+            TotalCylinders = ReadValue<UInt64>(TotalCylinders, disk, "TotalCylinders");
+            Size = ReadValue<UInt64>(Size, disk, "Size");
+            SystemPath = ReadValue<String>(SystemPath, disk, "DeviceID");
             // The device number is taken as the digits that end DeviceID, e.g. 10 for
             // \\.\PHYSICALDRIVE10.
             if (SystemPath != null)
                 DeviceNumber = SystemPath.Substring(SystemPath.TrimEnd("0123456789".ToCharArray()).Length);
-            State = WriteValue<String>(State, disk, "Status");
+            State = ReadValue<String>(State, disk, "Status");
 
 
             // Unlike the logical drive, this probe is not wrapped in try, so a failure here ends

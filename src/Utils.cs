@@ -37,62 +37,46 @@ public class Utils
 
     public static string GetVersionShort()
     {
-        String ProductVersion = Application.ProductVersion.ToString();
+        String ProductVersion = Application.ProductVersion;
         // Throws if ProductVersion is not a plain dotted version.
         Version v = new Version(ProductVersion);
-        string s = String.Format("{0:d}.{1:d}", v.Major, v.Minor);
-        return s;
+        return String.Format("{0:d}.{1:d}", v.Major, v.Minor);
     }
 
     public static String GetVersionUpdate()
     {
-        String ProductVersion = Application.ProductVersion.ToString();
+        String ProductVersion = Application.ProductVersion;
         Version v = new Version(ProductVersion);
-        int i = v.Major;
-        int i2 = v.Minor;
         FileInfo info = new FileInfo(Application.ExecutablePath);
         String date = info.LastWriteTime.Date.ToShortDateString();
         // The date is the executable's last write date, not a build stamp, so copying the file
         // changes it.
-        string s = String.Format(Constants.Utils_V2, i, i2, date);
-        return s;
+        return String.Format(Constants.Utils_V2, v.Major, v.Minor, date);
     }
     public static String GetVersionLang()
     {
-        String ProductVersion = Application.ProductVersion.ToString();
+        String ProductVersion = Application.ProductVersion;
         Version v = new Version(ProductVersion);
-        int i = v.Major;
-        int i2 = v.Minor;
-        int i3 = v.Revision;
         FileInfo info = new FileInfo(Application.ExecutablePath);
         String date = info.LastWriteTime.Date.ToShortDateString();
-        string s = String.Format("{0:d}.{1:d} (Build {2:d}), released on {3:s}", i, i2, i3, date);
-        return s;
+        return String.Format("{0:d}.{1:d} (Build {2:d}), released on {3:s}", v.Major, v.Minor, v.Revision, date);
     }
 
     public static String GetVersion()
     {
-        String ProductVersion = Application.ProductVersion.ToString();
+        String ProductVersion = Application.ProductVersion;
         Version v = new Version(ProductVersion);
 
-        int i = v.Major;
-        int i2 = v.Minor;
-        int i3 = v.Revision;
         FileInfo info = new FileInfo(Application.ExecutablePath);
         String date = info.LastWriteTime.Date.ToShortDateString();
-        string s = String.Format(Constants.w1209, i, i2, i3, date);
-
-        return s;
+        return String.Format(Constants.w1209, v.Major, v.Minor, v.Revision, date);
     }
 
     public static String GetVersionLite()
     {
-        String ProductVersion = Application.ProductVersion.ToString();
+        String ProductVersion = Application.ProductVersion;
         Version v = new Version(ProductVersion);
-        int i = v.Major;
-        int i2 = v.Minor;
-        string s = String.Format("{0}.{1}", i, i2);
-        return s;
+        return String.Format("{0}.{1}", v.Major, v.Minor);
     }
 
 
@@ -103,11 +87,11 @@ public class Utils
             // Integer division picks the largest unit that fits at least once; e.g. 1,610,612,736
             // bytes gives 1.5 GB. Negative sizes fall through to plain bytes.
             if (size / i64GB > 0)
-                return String.Format(Constants.Utils_GB, Math.Round((double)((double)size / (double)i64GB), 2));
+                return String.Format(Constants.Utils_GB, Math.Round((double)size / i64GB, 2));
             else if (size / i64MB > 0)
-                return String.Format(Constants.Utils_MB, Math.Round((double)((double)size / (double)i64MB), 2));
+                return String.Format(Constants.Utils_MB, Math.Round((double)size / i64MB, 2));
             else if (size / i64KB > 0)
-                return String.Format(Constants.Utils_KB, Math.Round((double)((double)size / (double)i64KB), 2));
+                return String.Format(Constants.Utils_KB, Math.Round((double)size / i64KB, 2));
             else
                 return String.Format(Constants.Utils_Byte, size);
         }

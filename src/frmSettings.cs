@@ -361,8 +361,7 @@ namespace FileRecoveryWizard
 				if (fd.ShowDialog() != DialogResult.OK)
 					return;
 
-				string path = fd.SelectedPath;
-				txtBoxTempPath.Text = path;
+				txtBoxTempPath.Text = fd.SelectedPath;
 			}
 		}
 

@@ -114,13 +114,13 @@ namespace FileRecoveryWizard.Controls
             tmp = new ListViewItem(new string[] { "    " + Constants.DriveInfo_TotalSpace, d.TotalSpace.ToString() });
             IVL.Add(tmp);
 
-            tmp = new ListViewItem(new string[] { "    " + Constants.DriveInfo_DriveType, d.DriveTypE });
+            tmp = new ListViewItem(new string[] { "    " + Constants.DriveInfo_DriveType, d.DriveTypeText });
             IVL.Add(tmp);
 
-            tmp = new ListViewItem(new string[] { "    " + Constants.DriveInfo_DateCreated, d.DateCreadted.ToShortDateString() });
+            tmp = new ListViewItem(new string[] { "    " + Constants.DriveInfo_DateCreated, d.DateCreated.ToShortDateString() });
             IVL.Add(tmp);
 
-            tmp = new ListViewItem(new string[] { "    " + Constants.DriveInfo_TimeCreated, d.DateCreadted.ToShortTimeString() });
+            tmp = new ListViewItem(new string[] { "    " + Constants.DriveInfo_TimeCreated, d.DateCreated.ToShortTimeString() });
             IVL.Add(tmp);
 
             tmp = new ListViewItem(new string[] { "    " + Constants.DriveInfo_FileSystem, d.FileSystem });

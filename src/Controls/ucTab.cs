@@ -284,13 +284,13 @@ namespace FileRecoveryWizard.Controls
         {
             if (thisTab.Parent != null)
             {
-                foreach (var user in thisTab.Parent.Controls)
+                foreach (var sibling in thisTab.Parent.Controls)
                 {
-                    if (user.GetType() == thisTab.GetType())
+                    if (sibling.GetType() == thisTab.GetType())
                     {
-                        if (user != thisTab)
+                        if (sibling != thisTab)
                         {
-                            ((ucTab) user).fFocus = true;
+                            ((ucTab) sibling).fFocus = true;
 
                             panelCh.BackColor = SystemColors.ControlLightLight;
                             lblText.ForeColor = SystemColors.ControlText;

@@ -63,7 +63,7 @@ namespace FileRecoveryWizard.Controls.Finish
             // completion flag and ticks.
             frmMain.wizard.litescanStep.drv = null;
             frmMain.wizard.litescanStep.FS_total = null;
-            frmMain.wizard.litescanStep.scancomlete = false;
+            frmMain.wizard.litescanStep.scancomplete = false;
             frmMain.wizard.scanresultStep.ucDriveExplorer1.CheckedList.Clear();
             frmMain.wizard.Step = 3;
         }

@@ -14,7 +14,7 @@ namespace FileRecoveryWizard.Controls.LiteScan
         Thread workerThr;
         #region Fields
         public FileSystem FS_total;
-        public bool scancomlete = false;
+        public bool scancomplete = false;
         public FileSystemElement drv;
         long drvSize;
         int drvSectorSize;
@@ -55,12 +55,12 @@ namespace FileRecoveryWizard.Controls.LiteScan
             // A completed scan counts only for the drive it ran on. drv is set when a scan
             // finishes, with or without FS_total, since the explorer then holds its result.
             if (drv != null && drv != Settings.SelectedDrive)
-                scancomlete = false;
-            frmMain.myForm.btnNext.Enabled = scancomlete;
+                scancomplete = false;
+            frmMain.myForm.btnNext.Enabled = scancomplete;
             lblVolumeName.Text = string.Format("{0} {1}",
                 Settings.SelectedDrive.Name,
                 Settings.SelectedDrive.Label);
-            if (scancomlete == false)
+            if (scancomplete == false)
                 Scan();
             else
             {
@@ -72,7 +72,7 @@ namespace FileRecoveryWizard.Controls.LiteScan
         private void Scan()
         {
             frmMain.wizard.scanresultStep.ucDriveExplorer1.IsFullScan = false;
-            scancomlete = false;
+            scancomplete = false;
             frmMain.myForm.btnBack.Enabled = false;
             frmMain.myForm.btnNext.Enabled = false;
             this.progressBar.Style = ProgressBarStyle.Marquee;
@@ -127,7 +127,7 @@ namespace FileRecoveryWizard.Controls.LiteScan
 
                 // Success and error both mark the scan complete and enable Next. The wizard moves
                 // on by itself only when FS_total is set.
-                scancomlete = true;
+                scancomplete = true;
                 timerU.Stop();
                 this.progressBar.Style = ProgressBarStyle.Blocks;
                 this.progressBar.Value = this.progressBar.Maximum;
@@ -171,7 +171,7 @@ namespace FileRecoveryWizard.Controls.LiteScan
             btnStart.Enabled = true;
             btnStop.Enabled = false;
             frmMain.myForm.btnBack.Enabled = true;
-            // The interrupted scan left scancomlete false, so Next stays off until a rescan
+            // The interrupted scan left scancomplete false, so Next stays off until a rescan
             // completes.
             frmMain.myForm.btnNext.Enabled = false;
             frmMain.myForm.mylog.CreateMessage("Scan stoped.", Classes.Log.LogType.system);

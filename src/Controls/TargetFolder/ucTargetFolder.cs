@@ -76,10 +76,9 @@ public class ucTargetFolder : UserControl
         {
             return "";
         }
-        string text = path;
         // Only the text before the first backslash is taken and lowercased; "D:\Out\" gives "d:".
         // UNC or forward-slash paths give other results.
-        return text.Split('\\')[0].ToLower();
+        return path.Split('\\')[0].ToLower();
     }
 
     public bool DetectFolder()
@@ -150,7 +149,7 @@ public class ucTargetFolder : UserControl
     private void chkEmpty_Click(object sender, EventArgs e)
     {
         // Any click on this box clears the scan-complete flag.
-        frmMain.wizard.litescanStep.scancomlete = false;
+        frmMain.wizard.litescanStep.scancomplete = false;
     }
 
     private void chkDeleted_CheckedChanged(object sender, EventArgs e)

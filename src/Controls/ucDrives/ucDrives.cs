@@ -98,8 +98,7 @@ namespace FileRecoveryWizard.Controls.ucDrives
                 return;
 
             labWait.Visible = false;
-            TreeModel model = e.Result as TreeModel;
-            treeDrives.Model = model;
+            treeDrives.Model = e.Result as TreeModel;
             treeDrives.Root.ExpandAll();
             // Selecting the first top-level node raises SelectionChanged, and that fills the
             // right-hand panel. The root node has no FileSystemElement tag, so the welcome page is
@@ -112,7 +111,7 @@ namespace FileRecoveryWizard.Controls.ucDrives
         void worker_DoWork(object sender, DoWorkEventArgs e)
         {
             // An exception is swallowed here, which leaves e.Result null.
-            try { e.Result = ScanDrivers(); }
+            try { e.Result = ScanDrives(); }
             catch { }
         }
         /// <summary>
@@ -122,13 +121,13 @@ namespace FileRecoveryWizard.Controls.ucDrives
         /// when cancelled. The tree is rebuilt from scratch, so loaded images are dropped by every
         /// rescan, including automatic ones.
         /// </summary>
-        TreeModel ScanDrivers()
+        TreeModel ScanDrives()
         {
             TreeModel Tree = new TreeModel();
 
             _explorer.Tree.Node root;
-            MyNode PhysDrive;
-            MyNode LogDrive;
+            MyNode physDriveNode;
+            MyNode logDriveNode;
 
             root = new MyNode(Constants.Main_RootNode);
             root.Image = frmMain.myForm.imageListTreeView.Images[9];
@@ -150,10 +149,10 @@ namespace FileRecoveryWizard.Controls.ucDrives
 
                 if (fse.Type == FileSystemElement.FileSystemType.PhysDrive)
                 {
-                    PhysDrive = new MyNode(fse.Name);
-                    PhysDrive.Image = frmMain.myForm.imageListTreeView.Images[0];
-                    PhysDrive.Size = Utils.BytesToStr((long)(fse as PhysDrive).Size);
-                    PhysDrive.Tag = fse;
+                    physDriveNode = new MyNode(fse.Name);
+                    physDriveNode.Image = frmMain.myForm.imageListTreeView.Images[0];
+                    physDriveNode.Size = Utils.BytesToStr((long)(fse as PhysDrive).Size);
+                    physDriveNode.Tag = fse;
 
                     foreach (FileSystemElement f in fse.Children)
                     {
@@ -161,57 +160,57 @@ namespace FileRecoveryWizard.Controls.ucDrives
 
                         if (f.Type == FileSystemElement.FileSystemType.LogDrive)
                         {
-                            LogDrive = new MyNode((f as LogicalDrive).Name);
+                            logDriveNode = new MyNode((f as LogicalDrive).Name);
                             switch ((f as LogicalDrive).DriveType)
                             {
                                 case LogicalDrive.LogicalDriveTypes.Removable:
-                                    LogDrive.Image = frmMain.myForm.imageListTreeView.Images[10];
+                                    logDriveNode.Image = frmMain.myForm.imageListTreeView.Images[10];
                                     break;
                                 case LogicalDrive.LogicalDriveTypes.CdRom:
-                                    LogDrive.Image = frmMain.myForm.imageListTreeView.Images[11];
+                                    logDriveNode.Image = frmMain.myForm.imageListTreeView.Images[11];
                                     break;
                                 case LogicalDrive.LogicalDriveTypes.Fixed:
                                 default:
-                                    LogDrive.Image = frmMain.myForm.imageListTreeView.Images[3];
+                                    logDriveNode.Image = frmMain.myForm.imageListTreeView.Images[3];
                                     break;
                             }
-                            LogDrive.Size = Utils.BytesToStr((f as LogicalDrive).TotalSpace);
-                            LogDrive.FS = (f as LogicalDrive).FileSystem;
-                            LogDrive.Label = (f as LogicalDrive).VolumeLabel;
+                            logDriveNode.Size = Utils.BytesToStr((f as LogicalDrive).TotalSpace);
+                            logDriveNode.FS = (f as LogicalDrive).FileSystem;
+                            logDriveNode.Label = (f as LogicalDrive).VolumeLabel;
 
                             // A partition offset of 0 leaves the Start cell empty.
                             if ((f as LogicalDrive).PartitionOffset > 0)
-                                LogDrive.Start = Utils.BytesToStr((f as LogicalDrive).PartitionOffset);
+                                logDriveNode.Start = Utils.BytesToStr((f as LogicalDrive).PartitionOffset);
 
-                            LogDrive.Tag = f;
-                            PhysDrive.Nodes.Add(LogDrive);
+                            logDriveNode.Tag = f;
+                            physDriveNode.Nodes.Add(logDriveNode);
                         }
                     }
 
-                    root.Nodes.Add(PhysDrive);
+                    root.Nodes.Add(physDriveNode);
                 }
 
                 // Logical drives at the top level get only an icon and a size. Label, file system
                 // and start stay empty.
                 if (fse.Type == FileSystemElement.FileSystemType.LogDrive)
                 {
-                    LogDrive = new MyNode((fse as LogicalDrive).Name);
+                    logDriveNode = new MyNode((fse as LogicalDrive).Name);
                     switch ((fse as LogicalDrive).DriveType)
                     {
                         case LogicalDrive.LogicalDriveTypes.Removable:
-                            LogDrive.Image = frmMain.myForm.imageListTreeView.Images[10];
+                            logDriveNode.Image = frmMain.myForm.imageListTreeView.Images[10];
                             break;
                         case LogicalDrive.LogicalDriveTypes.CdRom:
-                            LogDrive.Image = frmMain.myForm.imageListTreeView.Images[11];
+                            logDriveNode.Image = frmMain.myForm.imageListTreeView.Images[11];
                             break;
                         case LogicalDrive.LogicalDriveTypes.Fixed:
                         default:
-                            LogDrive.Image = frmMain.myForm.imageListTreeView.Images[3];
+                            logDriveNode.Image = frmMain.myForm.imageListTreeView.Images[3];
                             break;
                     }
-                    LogDrive.Size = Utils.BytesToStr((fse as LogicalDrive).TotalSpace);
-                    LogDrive.Tag = fse;
-                    root.Nodes.Add(LogDrive);
+                    logDriveNode.Size = Utils.BytesToStr((fse as LogicalDrive).TotalSpace);
+                    logDriveNode.Tag = fse;
+                    root.Nodes.Add(logDriveNode);
                 }
             }
 
@@ -267,8 +266,7 @@ namespace FileRecoveryWizard.Controls.ucDrives
             string lastControlType = "";
             if (pnlRight.Controls.Count > 0)
             {
-                Control c = pnlRight.Controls[0];
-                lastControlType = c.GetType().Name;
+                lastControlType = pnlRight.Controls[0].GetType().Name;
             }
 
             FileSystemElement selected = ti.Tag as FileSystemElement;
