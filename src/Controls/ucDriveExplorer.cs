@@ -20,7 +20,7 @@ namespace FileRecoveryWizard.Controls
         private delegate void fullscan_Complete();
 
         /// <summary>
-        /// Signature of threaComplete_proc, so the finished AllFiles dictionary can be handed
+        /// Signature of threadComplete_proc, so the finished AllFiles dictionary can be handed
         /// across to the UI thread through Invoke.
         /// </summary>
         private delegate void threadComplete(Dictionary<ulong, TestEDT.FileInformation> result);
@@ -88,7 +88,7 @@ namespace FileRecoveryWizard.Controls
         public bool IsFullScan { get; set; }
         /// <summary>
         /// Runs CreateTreeFull over FullElements on a BackgroundWorker. The build itself still
-        /// marshals its result back to the UI thread through threaComplete_proc.
+        /// marshals its result back to the UI thread through threadComplete_proc.
         /// </summary>
         public void CreateTreeFullinThread()
         {
@@ -105,7 +105,7 @@ namespace FileRecoveryWizard.Controls
         private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             if (e.Error != null)
-                threaComplete_proc(null);
+                threadComplete_proc(null);
         }
         private void worker_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -240,20 +240,20 @@ namespace FileRecoveryWizard.Controls
         /// </summary>
         private void nodeCheckBox_CheckStateChanged(object sender, _explorer.Tree.TreePathEventArgs e)
         {
-            _explorer.Tree.Node myNode = e.Path.LastNode as _explorer.Tree.Node;
-            if (myNode.CheckState == CheckState.Indeterminate)
+            _explorer.Tree.Node node = e.Path.LastNode as _explorer.Tree.Node;
+            if (node.CheckState == CheckState.Indeterminate)
             {
-                myNode.CheckState = CheckState.Unchecked;
+                node.CheckState = CheckState.Unchecked;
             }
-            TempFiles[((myNode)myNode.Tag).FileInform.FileReference].chekstate = myNode.CheckState;
-            SetCheckedList(((myNode)myNode.Tag).FileInform.FileReference, myNode.CheckState);
-            DriveExplorer.NodeCheckedHelper helper = new DriveExplorer.NodeCheckedHelper(TempFiles, ((myNode)myNode.Tag).FileInform.FileReference, statistic);
+            TempFiles[((myNode)node.Tag).FileInform.FileReference].chekstate = node.CheckState;
+            SetCheckedList(((myNode)node.Tag).FileInform.FileReference, node.CheckState);
+            DriveExplorer.NodeCheckedHelper helper = new DriveExplorer.NodeCheckedHelper(TempFiles, ((myNode)node.Tag).FileInform.FileReference, statistic);
 
             // BeginUpdate/EndUpdate keep the tree from repainting once per node while the helper
             // walks it.
             treeFolder.BeginUpdate();
             helper.CheckStateChange(CheckedList, visibleVariant);
-            helper.NodeCheckStateChange(myNode);
+            helper.NodeCheckStateChange(node);
             treeFolder.EndUpdate();
             childLV.Refresh();
             SetInformer();
@@ -379,8 +379,7 @@ namespace FileRecoveryWizard.Controls
             // The keys are copied to a list because MarkParrent and the folder linking change
             // entries while the loop runs.
             List<ulong> IDs = new List<ulong>(result.Keys);
-            int i = 0;
-            for (i = 0; i <= IDs.Count - 1; i++)
+            for (int i = 0; i <= IDs.Count - 1; i++)
             {
                 if (MaxID < IDs[i])
                 {
@@ -474,21 +473,19 @@ namespace FileRecoveryWizard.Controls
             // Keeps result reachable until after the second memory sample, so it is not collected
             // before the measurement is taken.
             GC.KeepAlive(result);
-            long size = 0;
             try
             {
-                size = mem_end - mem_start;
-                frmMain.myForm.mylog.CreateMessage(String.Format("All Files size {0}", Utils.BytesToStr(size)), Classes.Log.LogType.system);
+                frmMain.myForm.mylog.CreateMessage(String.Format("All Files size {0}", Utils.BytesToStr(mem_end - mem_start)), Classes.Log.LogType.system);
             }
             catch
             {
             }
             fileStatistic.ConverDict2List();
-            threaComplete_proc(AllFiles);
+            threadComplete_proc(AllFiles);
         }
 
         /// <summary>
-        /// Runs drvDispose on the UI thread, through the main window as threaComplete_proc does,
+        /// Runs drvDispose on the UI thread, through the main window as threadComplete_proc does,
         /// since the explorer may have no handle. If Invoke throws, it raises createtreeError and
         /// retries after a short sleep.
         /// </summary>
@@ -528,13 +525,13 @@ namespace FileRecoveryWizard.Controls
         /// Hands the finished dictionary to workerThreadCompleted on the UI thread. Invoke blocks
         /// the scan thread until that handler returns.
         /// </summary>
-        private void threaComplete_proc(Dictionary<ulong, TestEDT.FileInformation> result)
+        private void threadComplete_proc(Dictionary<ulong, TestEDT.FileInformation> result)
         {
             // The main window carries the call: under Mono the explorer has no handle while its
             // step is off the form, and its own InvokeRequired is then false on any thread.
             if (frmMain.myForm.InvokeRequired)
             {
-                threadComplete d = threaComplete_proc;
+                threadComplete d = threadComplete_proc;
                 frmMain.myForm.Invoke(d, new object[] { result });
             }
             else
@@ -675,11 +672,9 @@ namespace FileRecoveryWizard.Controls
             WritedFilters.CreateTree();
             long mem_end = GC.GetTotalMemory(true);
             GC.KeepAlive(AllFiles);
-            long size = 0;
             try
             {
-                size = mem_end - mem_start;
-                frmMain.myForm.mylog.CreateMessage(String.Format("Cash size {0}", Utils.BytesToStr(size)), Classes.Log.LogType.system);
+                frmMain.myForm.mylog.CreateMessage(String.Format("Cash size {0}", Utils.BytesToStr(mem_end - mem_start)), Classes.Log.LogType.system);
             }
             catch
             {
@@ -748,8 +743,7 @@ namespace FileRecoveryWizard.Controls
             root.CheckState = TempFiles[333].chekstate;
             root.Image = frmMain.myForm.imageListTreeView.Images[3];
             root.Nodes.Clear();
-            _explorer.Tree.Node child = new _explorer.Tree.Node();
-            root.Nodes.Add(child);
+            root.Nodes.Add(new _explorer.Tree.Node());
             buildtree = new DriveExplorer.CreateTree.BuildTree(root, 333, this);
             buildtree.GetChildForID(root, TempFiles, visibleVariant);
             model.Nodes.Add(root);
@@ -843,8 +837,7 @@ namespace FileRecoveryWizard.Controls
             root.Tag = n;
             root.Image = frmMain.myForm.imageListTreeView.Images[3];
             root.Nodes.Clear();
-            _explorer.Tree.Node child = new _explorer.Tree.Node();
-            root.Nodes.Add(child);
+            root.Nodes.Add(new _explorer.Tree.Node());
             treeFolder.Model = model;
             buildtree = new DriveExplorer.CreateTree.BuildTree(root, 555, this);
             buildtree.GetChildForID(root, TempFiles, visibleVariant);
@@ -923,8 +916,7 @@ namespace FileRecoveryWizard.Controls
             root.Tag = n;
             root.Image = frmMain.myForm.imageListTreeView.Images[3];
             root.Nodes.Clear();
-            _explorer.Tree.Node child = new _explorer.Tree.Node();
-            root.Nodes.Add(child);
+            root.Nodes.Add(new _explorer.Tree.Node());
 
             treeFolder.Model = model;
             model.Nodes.Add(root);
@@ -1164,16 +1156,15 @@ namespace FileRecoveryWizard.Controls
                 {
                     if (e.Item.Selected)
                     {
-                        Color CurrenColor = SystemColors.Highlight;
                         e.Graphics.FillRectangle(SystemBrushes.Highlight, e.Bounds);
-                        Rectangle rextBordNum = new Rectangle(e.Bounds.Left + 5, e.Bounds.Top + ypos, e.Bounds.Width, e.Bounds.Height - ypos * 2);
-                        e.Graphics.DrawString(e.SubItem.Text, this.Font, sb, rextBordNum, strF);
+                        Rectangle textRect = new Rectangle(e.Bounds.Left + 5, e.Bounds.Top + ypos, e.Bounds.Width, e.Bounds.Height - ypos * 2);
+                        e.Graphics.DrawString(e.SubItem.Text, this.Font, sb, textRect, strF);
                     }
                     else
                     {
 
-                        Rectangle rextBordNum = new Rectangle(e.Bounds.Left + 5, e.Bounds.Top + ypos, e.Bounds.Width, e.Bounds.Height - ypos * 2);
-                        e.Graphics.DrawString(e.SubItem.Text, this.Font, sb, rextBordNum, strF);
+                        Rectangle textRect = new Rectangle(e.Bounds.Left + 5, e.Bounds.Top + ypos, e.Bounds.Width, e.Bounds.Height - ypos * 2);
+                        e.Graphics.DrawString(e.SubItem.Text, this.Font, sb, textRect, strF);
                     }
                 }
                 else
@@ -1412,8 +1403,7 @@ namespace FileRecoveryWizard.Controls
                             break;
                     }
                 }
-                CheckState cs = fi.chekstate;
-                switch (cs)
+                switch (fi.chekstate)
                 {
                     case CheckState.Checked:
                         e.Item.StateImageIndex = 1;
@@ -1474,20 +1464,20 @@ namespace FileRecoveryWizard.Controls
             myNode n = new myNode();
             n.FileInform = TempFiles[id];
             ((_explorer.Tree.TreeNodeAdv)childLV.Tag).Expand();
-            _explorer.Tree.Node P = (_explorer.Tree.Node)((_explorer.Tree.TreeNodeAdv)childLV.Tag).Tag;
-            for (int i = 0; i <= P.Nodes.Count - 1; i++)
+            _explorer.Tree.Node folderNode = (_explorer.Tree.Node)((_explorer.Tree.TreeNodeAdv)childLV.Tag).Tag;
+            for (int i = 0; i <= folderNode.Nodes.Count - 1; i++)
             {
                 if (TempFiles[id].IsMonth)
                 {
-                    if (((_explorer.Tree.Node)P.Nodes[i]).Text == System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(Convert.ToInt32(TempFiles[id].Name)))
+                    if (folderNode.Nodes[i].Text == System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(Convert.ToInt32(TempFiles[id].Name)))
                     {
-                        treeFolder.SelectedNode = treeFolder.FindNodeByTag(P.Nodes[i]);
+                        treeFolder.SelectedNode = treeFolder.FindNodeByTag(folderNode.Nodes[i]);
                         childLV.Tag = treeFolder.SelectedNode;
                     }
                 }
-                else if (((_explorer.Tree.Node)P.Nodes[i]).Text == TempFiles[id].Name)
+                else if (folderNode.Nodes[i].Text == TempFiles[id].Name)
                 {
-                    treeFolder.SelectedNode = treeFolder.FindNodeByTag(P.Nodes[i]);
+                    treeFolder.SelectedNode = treeFolder.FindNodeByTag(folderNode.Nodes[i]);
                     childLV.Tag = treeFolder.SelectedNode;
                 }
             }
@@ -1505,8 +1495,8 @@ namespace FileRecoveryWizard.Controls
 
             treeFolder.BeginUpdate();
             helper.CheckStateChange(CheckedList, visibleVariant);
-            _explorer.Tree.Node myNode = (_explorer.Tree.Node)((_explorer.Tree.TreeNodeAdv)childLV.Tag).Tag;
-            helper.Check_childLV(myNode, cs, itemText);
+            _explorer.Tree.Node node = (_explorer.Tree.Node)((_explorer.Tree.TreeNodeAdv)childLV.Tag).Tag;
+            helper.Check_childLV(node, cs, itemText);
             treeFolder.EndUpdate();
             SetInformer();
         }
@@ -1847,8 +1837,8 @@ namespace FileRecoveryWizard.Controls
             else
             {
                 _explorer.Tree.Node n = (_explorer.Tree.Node)ItemMenu.Tag;
-                myNode fi = n.Tag as myNode;
-                fi.FileInform.chekstate = CheckState.Checked;
+                myNode tag = n.Tag as myNode;
+                tag.FileInform.chekstate = CheckState.Checked;
                 n.CheckState = CheckState.Checked;
                 SetCheckedList(((myNode)n.Tag).FileInform.FileReference, n.CheckState);
                 DriveExplorer.NodeCheckedHelper helper = new DriveExplorer.NodeCheckedHelper(TempFiles, ((myNode)n.Tag).FileInform.FileReference, statistic);
@@ -1882,8 +1872,8 @@ namespace FileRecoveryWizard.Controls
             else
             {
                 _explorer.Tree.Node n = (_explorer.Tree.Node)ItemMenu.Tag;
-                myNode fi = n.Tag as myNode;
-                fi.FileInform.chekstate = CheckState.Unchecked;
+                myNode tag = n.Tag as myNode;
+                tag.FileInform.chekstate = CheckState.Unchecked;
                 n.CheckState = CheckState.Unchecked;
                 SetCheckedList(((myNode)n.Tag).FileInform.FileReference, n.CheckState);
                 DriveExplorer.NodeCheckedHelper helper = new DriveExplorer.NodeCheckedHelper(TempFiles, ((myNode)n.Tag).FileInform.FileReference, statistic);
@@ -1987,7 +1977,6 @@ namespace FileRecoveryWizard.Controls
         }
         private bool IsReady(string drive)
         {
-            bool isready = true;
             try
             {
                 if (!new System.IO.DriveInfo(drive).IsReady)
@@ -1999,7 +1988,7 @@ namespace FileRecoveryWizard.Controls
             {
                 return false;
             }
-            return isready;
+            return true;
         }
 
         [DllImport("Kernel32.dll", SetLastError = true, CharSet = CharSet.Auto)]
@@ -2055,7 +2044,7 @@ namespace FileRecoveryWizard.Controls
             }
         }
 
-        public static string wins()
+        public static string GetWindowsFolder()
         {
             // The buffer holds 100 characters, enough for the usual Windows folder path.
             StringBuilder sb = new StringBuilder(100);
@@ -2099,7 +2088,7 @@ namespace FileRecoveryWizard.Controls
                 pID = AllFiles[pID].ParentDirectoryID;
             }
             filename = fsi.Name + "\\" + filename;
-            CommonLibrary.SafeProcStart.Start(String.Format("{0}\\explorer.exe", wins()), String.Format("/select, \"{0}\"", filename));
+            CommonLibrary.SafeProcStart.Start(String.Format("{0}\\explorer.exe", GetWindowsFolder()), String.Format("/select, \"{0}\"", filename));
         }
 
         private void miTryOpen_Click(object sender, System.EventArgs e)

@@ -57,7 +57,7 @@ namespace FileRecoveryWizard.Controls.DriveExplorer
             return resId;
         }
 
-        #region Tеmporary filelist checking
+        #region Temporary filelist checking
         /// <summary>
         /// Recomputes each ancestor from its children, walking up until a parent id is not in the
         /// list. Children missing from the list are ignored.
