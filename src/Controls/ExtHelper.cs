@@ -43,7 +43,7 @@ namespace FileRecoveryWizard.Controls
         {
             IntPtr hImgSmall; //the handle to the system image list
             Win32.Win32Functions.SHFILEINFO shinfo = new Win32.Win32Functions.SHFILEINFO();
-            hImgSmall = Win32.Win32Functions.SHGetFileInfo(Filename, (uint)0, ref shinfo,
+            hImgSmall = Win32.Win32Functions.SHGetFileInfo(Filename, 0, ref shinfo,
                 (uint)Marshal.SizeOf(shinfo),
                 Win32.Win32Functions.SHGFI_TYPENAME| Win32.Win32Functions.SHGFI_ICON | Win32.Win32Functions.SHGFI_LARGEICON);
                 

@@ -96,17 +96,17 @@ namespace FileRecoveryWizard.Controls
 			// sorted by Tag rather than by position.
 			foreach (ColumnHeader columnHeader in drvExplorer.childLV.Columns)
 			{
-				ColumnHeader columnHeader2 = new ColumnHeader();
-				columnHeader2.Text = columnHeader.Text;
-				columnHeader2.Tag = columnHeader.Tag;
-				columnHeader2.Width = columnHeader.Width;
-				this.fresultView.Columns.Add(columnHeader2);
+				ColumnHeader newColumn = new ColumnHeader();
+				newColumn.Text = columnHeader.Text;
+				newColumn.Tag = columnHeader.Tag;
+				newColumn.Width = columnHeader.Width;
+				this.fresultView.Columns.Add(newColumn);
 			}
-			ColumnHeader columnHeader3 = new ColumnHeader();
-			columnHeader3.Text = Constants.FindResult_ColumnNamePath;
-			columnHeader3.Tag = "clPath";
-			columnHeader3.Width = 200;
-			this.fresultView.Columns.Add(columnHeader3);
+			ColumnHeader pathColumn = new ColumnHeader();
+			pathColumn.Text = Constants.FindResult_ColumnNamePath;
+			pathColumn.Tag = "clPath";
+			pathColumn.Width = 200;
+			this.fresultView.Columns.Add(pathColumn);
 			// VirtualListSize is taken only here; results added to the list afterwards do not show
 			// until it is set again.
 			this.fresultView.VirtualListSize = this.list.Count;
@@ -162,23 +162,23 @@ namespace FileRecoveryWizard.Controls
 												{
 													// The path is built from the file's own name up
 													// through its parents.
-													string text = this.drvExplorer.AllFiles[fileInformation.FileReference].Name;
-													ulong num = fileInformation.ParentDirectoryID;
+													string path = this.drvExplorer.AllFiles[fileInformation.FileReference].Name;
+													ulong parentId = fileInformation.ParentDirectoryID;
 													HashSet<ulong> seen = new HashSet<ulong>();
 													// 555 and 333 act as stopping parent IDs, and a
 													// parent that is missing from AllFiles also ends the
 													// walk, as does a folder met twice. The path therefore
 													// stops at the last known folder instead of failing.
-													while (num != 555uL && num != 333uL)
+													while (parentId != 555uL && parentId != 333uL)
 													{
-														if (!this.drvExplorer.AllFiles.ContainsKey(num) || !seen.Add(num))
+														if (!this.drvExplorer.AllFiles.ContainsKey(parentId) || !seen.Add(parentId))
 														{
 															break;
 														}
-														text = this.drvExplorer.AllFiles[num].Name + "\\" + text;
-														num = this.drvExplorer.AllFiles[num].ParentDirectoryID;
+														path = this.drvExplorer.AllFiles[parentId].Name + "\\" + path;
+														parentId = this.drvExplorer.AllFiles[parentId].ParentDirectoryID;
 													}
-													e.Item.SubItems.Add(text);
+													e.Item.SubItems.Add(path);
 												}
 												else
 												{
@@ -242,8 +242,7 @@ namespace FileRecoveryWizard.Controls
 				}
 				// These state image indices must match the order of the images copied into the
 				// checklist in Init.
-				CheckState chekstate = fileInformation.chekstate;
-				switch (chekstate)
+				switch (fileInformation.chekstate)
 				{
 				case CheckState.Checked:
 					e.Item.StateImageIndex = 1;
@@ -312,40 +311,40 @@ namespace FileRecoveryWizard.Controls
 		/// </summary>
 		private List<ulong> GetPath(ulong id)
 		{
-			List<ulong> list = new List<ulong>();
-			ulong num = this.drvExplorer.TempFiles[id].ParentDirectoryID;
+			List<ulong> ancestors = new List<ulong>();
+			ulong parentId = this.drvExplorer.TempFiles[id].ParentDirectoryID;
 			// The first parent depends on how the explorer currently groups files (by type, date
 			// and so on); the steps after that always follow ParentDirectoryID.
 			switch (this.drvExplorer.visibleVariant)
 			{
 			case ucDriveExplorer.VisibleVariant.Type:
-				num = this.drvExplorer.TempFiles[id].ParentType___ID;
+				parentId = this.drvExplorer.TempFiles[id].ParentType___ID;
 				break;
 			case ucDriveExplorer.VisibleVariant.Accessed:
-				num = this.drvExplorer.TempFiles[id].ParentAccess_ID;
+				parentId = this.drvExplorer.TempFiles[id].ParentAccess_ID;
 				break;
 			case ucDriveExplorer.VisibleVariant.Created:
-				num = this.drvExplorer.TempFiles[id].ParentCreate_ID;
+				parentId = this.drvExplorer.TempFiles[id].ParentCreate_ID;
 				break;
 			case ucDriveExplorer.VisibleVariant.Writed:
-				num = this.drvExplorer.TempFiles[id].ParentWrite__ID;
+				parentId = this.drvExplorer.TempFiles[id].ParentWrite__ID;
 				break;
 			}
 			HashSet<ulong> seen = new HashSet<ulong>();
-			while (num != 555uL && num != 333uL)
+			while (parentId != 555uL && parentId != 333uL)
 			{
-				if (!this.drvExplorer.TempFiles.ContainsKey(num) || !seen.Add(num))
+				if (!this.drvExplorer.TempFiles.ContainsKey(parentId) || !seen.Add(parentId))
 				{
 					break;
 				}
-				list.Add(this.drvExplorer.TempFiles[num].FileReference);
-				num = this.drvExplorer.TempFiles[num].ParentDirectoryID;
+				ancestors.Add(this.drvExplorer.TempFiles[parentId].FileReference);
+				parentId = this.drvExplorer.TempFiles[parentId].ParentDirectoryID;
 			}
 			// This adds either the stopping ID (555 or 333) or a parent that could not be found.
 			// Either way, callers look it up in TempFiles, and a missing key throws into their
 			// catch.
-			list.Add(num);
-			return list;
+			ancestors.Add(parentId);
+			return ancestors;
 		}
 
 		/// <summary>
@@ -393,23 +392,23 @@ namespace FileRecoveryWizard.Controls
 					}
 					this.drvExplorer.treeFolder.SelectedNode = currentNode;
 					this.drvExplorer.treeFolder.EndUpdate();
-					int num = -1;
+					int rowIndex = -1;
 					// The loop does not break, so if the reference appears more than once the last
 					// match wins.
 					for (int i = 0; i < this.drvExplorer.list.Count; i++)
 					{
 						if (this.drvExplorer.list[i].FileReference == fileReference)
 						{
-							num = i;
+							rowIndex = i;
 						}
 					}
-					if (num > -1)
+					if (rowIndex > -1)
 					{
-						this.drvExplorer.childLV.EnsureVisible(num);
-						this.drvExplorer.childLV.Items[num].Selected = true;
+						this.drvExplorer.childLV.EnsureVisible(rowIndex);
+						this.drvExplorer.childLV.Items[rowIndex].Selected = true;
 						// The row index is stored on the menu Tag, presumably for use by the
 						// menu's commands.
-						itemMenu.Tag = num;
+						itemMenu.Tag = rowIndex;
 					}
 					else
 					{
@@ -468,12 +467,12 @@ namespace FileRecoveryWizard.Controls
 			int imageTop = e.Bounds.Height / 2 - 8;
 			if (this.fresultView.Columns[e.ColumnIndex].ImageIndex == -1)
 			{
-				e.Graphics.DrawString(this.fresultView.Columns[e.ColumnIndex].Text, this.fresultView.Font, SystemBrushes.ControlText, new PointF((float)(e.Bounds.Left + 2), (float)textTop));
+				e.Graphics.DrawString(this.fresultView.Columns[e.ColumnIndex].Text, this.fresultView.Font, SystemBrushes.ControlText, new PointF(e.Bounds.Left + 2, textTop));
 				return;
 			}
 			// When a sort arrow is shown, the text moves 20 pixels right to leave room for the
 			// icon drawn at +2.
-			e.Graphics.DrawString(this.fresultView.Columns[e.ColumnIndex].Text, this.fresultView.Font, SystemBrushes.ControlText, new PointF((float)(e.Bounds.Left + 20), (float)textTop));
+			e.Graphics.DrawString(this.fresultView.Columns[e.ColumnIndex].Text, this.fresultView.Font, SystemBrushes.ControlText, new PointF(e.Bounds.Left + 20, textTop));
 			e.Graphics.DrawImage(ExtHelper.images.Images[this.fresultView.Columns[e.ColumnIndex].ImageIndex], new Point(e.Bounds.Left + 2, imageTop));
 		}
 
@@ -491,9 +490,9 @@ namespace FileRecoveryWizard.Controls
 			Bitmap bitmap = new Bitmap(e.Bounds.Width, e.Bounds.Height);
 			Graphics graphics = Graphics.FromImage(bitmap);
 			SizeF sizeF = e.Graphics.MeasureString("A", this.Font);
-			int num = bitmap.Height / 2 - (int)sizeF.Height / 2;
+			int textTop = bitmap.Height / 2 - (int)sizeF.Height / 2;
 			string text = e.SubItem.Text;
-			Rectangle layoutRectangle = new Rectangle(38, num, e.Bounds.Width - 40, e.Bounds.Height - num * 2);
+			Rectangle layoutRectangle = new Rectangle(38, textTop, e.Bounds.Width - 40, e.Bounds.Height - textTop * 2);
 			graphics.PixelOffsetMode = PixelOffsetMode.Half;
 			graphics.CompositingMode = CompositingMode.SourceOver;
 			graphics.InterpolationMode = InterpolationMode.Bilinear;
@@ -557,10 +556,10 @@ namespace FileRecoveryWizard.Controls
 		{
 			// Clicking the same column again reverses the order, and a different column starts
 			// ascending. ImageIndex 4 and 5 are the down and up arrows in ExtHelper.images.
-			string text = this.fresultView.Columns[e.Column].Tag.ToString();
-			if (text != null)
+			string columnTag = this.fresultView.Columns[e.Column].Tag.ToString();
+			if (columnTag != null)
 			{
-				if (text == "clName")
+				if (columnTag == "clName")
 				{
 					if (this.sortvariant == ucDriveExplorer.SortVariant.NameUp)
 					{
@@ -579,7 +578,7 @@ namespace FileRecoveryWizard.Controls
 					this.list = FileRecoveryWizard.Controls.DriveExplorer.SortHelper.Sort(this.list, this.sortvariant);
 					this.fresultView.Refresh();
 				}
-				else if (text == "clSize")
+				else if (columnTag == "clSize")
 				{
 					if (this.sortvariant == ucDriveExplorer.SortVariant.SizeUp)
 					{
@@ -596,7 +595,7 @@ namespace FileRecoveryWizard.Controls
 					this.list = FileRecoveryWizard.Controls.DriveExplorer.SortHelper.Sort(this.list, this.sortvariant);
 					this.fresultView.Refresh();
 				}
-				else if (text == "clCreated")
+				else if (columnTag == "clCreated")
 				{
 					if (this.sortvariant == ucDriveExplorer.SortVariant.CreatedUp)
 					{
@@ -613,7 +612,7 @@ namespace FileRecoveryWizard.Controls
 					this.list = FileRecoveryWizard.Controls.DriveExplorer.SortHelper.Sort(this.list, this.sortvariant);
 					this.fresultView.Refresh();
 				}
-				else if (text == "clAccess")
+				else if (columnTag == "clAccess")
 				{
 					if (this.sortvariant == ucDriveExplorer.SortVariant.OpenedUp)
 					{
@@ -630,7 +629,7 @@ namespace FileRecoveryWizard.Controls
 					this.list = FileRecoveryWizard.Controls.DriveExplorer.SortHelper.Sort(this.list, this.sortvariant);
 					this.fresultView.Refresh();
 				}
-				else if (text == "clWrite")
+				else if (columnTag == "clWrite")
 				{
 					if (this.sortvariant == ucDriveExplorer.SortVariant.WritedUp)
 					{
@@ -706,18 +705,18 @@ namespace FileRecoveryWizard.Controls
 					}
 					this.drvExplorer.treeFolder.SelectedNode = currentNode;
 					this.drvExplorer.treeFolder.EndUpdate();
-					int num = -1;
+					int rowIndex = -1;
 					for (int i = 0; i < this.drvExplorer.list.Count; i++)
 					{
 						if (this.drvExplorer.list[i].FileReference == fileReference)
 						{
-							num = i;
+							rowIndex = i;
 						}
 					}
-					if (num > -1)
+					if (rowIndex > -1)
 					{
-						this.drvExplorer.childLV.EnsureVisible(num);
-						this.drvExplorer.childLV.Items[num].Selected = true;
+						this.drvExplorer.childLV.EnsureVisible(rowIndex);
+						this.drvExplorer.childLV.Items[rowIndex].Selected = true;
 					}
 					else
 					{

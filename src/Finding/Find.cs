@@ -157,17 +157,13 @@ namespace FileRecoveryWizard.Finding
         private bool IsRegex(string name)
         {
             string s = findcontent.BoxNameRegex.Text.Trim();
-            bool isnamechek = Regex.IsMatch(name, s, RegexOptions.IgnoreCase);
-            if (isnamechek) return true;
-            return false;
+            return Regex.IsMatch(name, s, RegexOptions.IgnoreCase);
         }
         private bool IsName(string name)
         {
             string s = findcontent.BoxNameRegex.Text.Trim();
 
-            bool isnamechek = FitsMask(name, s);
-            if (isnamechek) return true;
-            return false;
+            return FitsMask(name, s);
         }
         /// <summary>
         /// A mask containing '.', '*' or '?' is turned into an anchored regex. For example "*.txt"
@@ -402,11 +398,11 @@ namespace FileRecoveryWizard.Finding
             long sizef = (long)findcontent.numericUpDownSize.Value;
             switch (width)
             {
-                case 1: sizef *= 1024;
+                case 1: sizef *= Utils.i64KB;
                     break;
-                case 2: sizef *= 1048576;
+                case 2: sizef *= Utils.i64MB;
                     break;
-                case 3: sizef *= 1073741824;
+                case 3: sizef *= Utils.i64GB;
                     break;
             }
             switch (comparer)

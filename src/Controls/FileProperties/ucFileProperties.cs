@@ -63,8 +63,7 @@ namespace FileRecoveryWizard.Controls.FileProperties
         public void InitObject(object o, Dictionary<ulong, FileInformation> list)
         {
             btn.MyText = ((FileInformation) o).Name;
-            Property _p = new Property(((FileInformation) o), list);
-            propertyGrid.SelectedObject = _p;
+            propertyGrid.SelectedObject = new Property((FileInformation)o, list);
         }
 
         public string myTitle { get; set; }
@@ -214,11 +213,11 @@ namespace FileRecoveryWizard.Controls.FileProperties
                 if (_FI.ReservedFilesInFolder.Count > 0)
                 {
                     List<string> list = new List<string>();
-                    foreach (ulong sector in _FI.ReservedFilesInFolder)
+                    foreach (ulong childId in _FI.ReservedFilesInFolder)
                     {
-                        if (List.ContainsKey(sector))
+                        if (List.ContainsKey(childId))
                         {
-                            list.Add(List[sector].Name);
+                            list.Add(List[childId].Name);
                         }
 
                     }

@@ -39,11 +39,11 @@ namespace FileRecoveryWizard.Controls.Preview
                     {
                         // A set matches only if every part lies inside the stream and equals its
                         // bytes. The first matching set, in the list's enumeration order, wins.
-                        bool isoutOff = false;
+                        bool mismatch = false;
                         foreach (Signature sign in signToCheck.signatures)
                         {
                             if (sign.offset + sign.bytes.Length > str.Length)
-                                isoutOff = true;
+                                mismatch = true;
                             else
                             {
                                 byte[] arrByteToTest = new byte[sign.bytes.Length];
@@ -53,16 +53,16 @@ namespace FileRecoveryWizard.Controls.Preview
                                 {
                                     if (arrByteToTest[i] != sign.bytes[i])
                                     {
-                                        isoutOff = true;
+                                        mismatch = true;
                                         break;
                                     }
                                 }
 
-                                if (isoutOff)
+                                if (mismatch)
                                     break;
                             }
                         }
-                        if (!isoutOff)
+                        if (!mismatch)
                         {
                             outSign = signToCheck;
                             return GetType(signToCheck.extension);
