@@ -115,14 +115,13 @@ namespace FileRecoveryWizard.Classes
                         frmMain.myForm.pnlContent.Controls.Clear();
                         // Setting Parent puts the control back into the panel that was just
                         // cleared.
-                        drivesStep.Parent = (Control) frmMain.myForm.pnlContent;
+                        drivesStep.Parent = frmMain.myForm.pnlContent;
                         string s = "";
                         // Next stays off while the drive pane still shows its welcome control or
                         // no drive node is selected.
                         if (drivesStep.pnlRight.Controls.Count > 0)
                         {
-                            Control ctrl = drivesStep.pnlRight.Controls[0];
-                            s = ctrl.GetType().Name;
+                            s = drivesStep.pnlRight.Controls[0].GetType().Name;
                         }
                         if(s.Contains("ucWelcome") || (drivesStep.treeDrives.SelectedNode==null))
                         {
@@ -143,7 +142,7 @@ namespace FileRecoveryWizard.Classes
                         frmMain.myForm.BottomText.BottomText = Constants.StepLiteScanBottomText;
                         frmMain.myForm.pnlContent.Controls.Clear();
                         litescanStep.Init();
-                        litescanStep.Parent = (Control) frmMain.myForm.pnlContent;
+                        litescanStep.Parent = frmMain.myForm.pnlContent;
                         break;
                     case 5://ScanResult Step
                         frmMain.myForm.pnlSplash.Width = 52;
@@ -151,7 +150,7 @@ namespace FileRecoveryWizard.Classes
                         frmMain.myForm.StepName.StepName = Constants.StepScanResultName;
                         frmMain.myForm.BottomText.BottomText = Constants.StepScanResultBottomText;
                         frmMain.myForm.pnlContent.Controls.Clear();
-                        scanresultStep.Parent = (Control) frmMain.myForm.pnlContent;
+                        scanresultStep.Parent = frmMain.myForm.pnlContent;
                         frmMain.myForm.btnBack.Enabled = true;
                         frmMain.myForm.btnNext.Enabled = true;
                         break;
@@ -175,7 +174,7 @@ namespace FileRecoveryWizard.Classes
                         frmMain.myForm.BottomText.BottomText = Constants.StepTypeBottomText;
                         frmMain.myForm.pnlContent.Controls.Clear();
                         filetypesStep.Init();
-                        filetypesStep.Parent = (Control) frmMain.myForm.pnlContent;
+                        filetypesStep.Parent = frmMain.myForm.pnlContent;
                         frmMain.myForm.btnBack.Enabled = true;
                         frmMain.myForm.btnNext.Enabled = true;
                         break;
@@ -195,7 +194,7 @@ namespace FileRecoveryWizard.Classes
                         {
                             fullscanStep.Init(scanresultStep.ucDriveExplorer1.FS_total.Length, scanresultStep.ucDriveExplorer1.FS_total, scanresultStep.ucDriveExplorer1);
                         }
-                        fullscanStep.Parent = (Control) frmMain.myForm.pnlContent; 
+                        fullscanStep.Parent = frmMain.myForm.pnlContent; 
                         break;
                     case 8://FullScanResultStep
                         frmMain.myForm.pnlSplash.Width = 52;
@@ -205,7 +204,7 @@ namespace FileRecoveryWizard.Classes
                         frmMain.myForm.pnlContent.Controls.Clear();
                         // The results control is reused here to show the deep-scan results. Back
                         // is disabled so the scan cannot be re-entered from here.
-                        scanresultStep.Parent = (Control) frmMain.myForm.pnlContent;
+                        scanresultStep.Parent = frmMain.myForm.pnlContent;
                         frmMain.myForm.btnBack.Enabled = false;
                         frmMain.myForm.btnNext.Enabled = true;
                         break;
@@ -228,7 +227,7 @@ namespace FileRecoveryWizard.Classes
                         frmMain.myForm.StepName.StepName = Constants.StepFinallyName;
                         frmMain.myForm.BottomText.BottomText = Constants.StepFinallyBottomText;
                         frmMain.myForm.pnlContent.Controls.Clear();
-                        finishStep.Parent = (Control) frmMain.myForm.pnlContent;
+                        finishStep.Parent = frmMain.myForm.pnlContent;
                         finishStep.Init();
                         frmMain.myForm.btnBack.Enabled = true;
                         frmMain.myForm.btnNext.Enabled = false;

@@ -168,8 +168,7 @@ namespace FileRecoveryWizard.TryOpen
         
         private void FS_total_ChangeRecoveryProgress(object sender, EventArgs e)
         {
-            Utils u = new Utils();
-            u.copy_proc(this.lblRecoveryBytes, string.Format(Constants.Utils_Byte, _drv.FS_total.RecoveryProgressBytes));
+            new Utils().copy_proc(this.lblRecoveryBytes, string.Format(Constants.Utils_Byte, _drv.FS_total.RecoveryProgressBytes));
         }
 
 		#endregion // Private Methodss

@@ -53,12 +53,12 @@ namespace FileRecoveryWizard.Controls.FileTypesStep
         /// </summary>
         private void CheckChild(Node node)
         {
-            foreach (Node node2 in node.Nodes)
+            foreach (Node child in node.Nodes)
             {
-                node2.CheckState = node.CheckState;
-                if (node2.Nodes.Count > 0)
+                child.CheckState = node.CheckState;
+                if (child.Nodes.Count > 0)
                 {
-                    this.CheckChild(node2);
+                    this.CheckChild(child);
                 }
             }
         }
@@ -73,9 +73,9 @@ namespace FileRecoveryWizard.Controls.FileTypesStep
             if (node.Parent != null)
             {
                 CheckState state = node.CheckState;
-                foreach (Node node2 in node.Parent.Nodes)
+                foreach (Node sibling in node.Parent.Nodes)
                 {
-                    if (node2.CheckState != state)
+                    if (sibling.CheckState != state)
                     {
                         state = CheckState.Indeterminate;
                         break;
@@ -97,13 +97,13 @@ namespace FileRecoveryWizard.Controls.FileTypesStep
             TreeNodeAdv adv = this.tvTypes.FindNode(e.Path);
             if (adv != null)
             {
-                Node tag = adv.Tag as Node;
-                if (tag.CheckState == CheckState.Indeterminate)
+                Node node = adv.Tag as Node;
+                if (node.CheckState == CheckState.Indeterminate)
                 {
-                    tag.CheckState = CheckState.Unchecked;
+                    node.CheckState = CheckState.Unchecked;
                 }
-                this.CheckChild(tag);
-                this.CheckParrent(tag);
+                this.CheckChild(node);
+                this.CheckParrent(node);
             }
             this.tvTypes.EndUpdate();
         }
@@ -119,18 +119,18 @@ namespace FileRecoveryWizard.Controls.FileTypesStep
             string id = "";
             foreach (TreeNodeAdv adv in this.tvTypes.AllNodes)
             {
-                Node tag = adv.Tag as Node;
-                if ((tag.Tag is int) && (tag.CheckState == CheckState.Checked))
+                Node node = adv.Tag as Node;
+                if ((node.Tag is int) && (node.CheckState == CheckState.Checked))
                 {
-                    if (!foto.Signatures.ExtList.Contains(tag.Parent.Tag.ToString()))
+                    if (!foto.Signatures.ExtList.Contains(node.Parent.Tag.ToString()))
                     {
-                        foto.Signatures.ExtList.Add(tag.Parent.Tag.ToString());
+                        foto.Signatures.ExtList.Add(node.Parent.Tag.ToString());
                     }
                     if (id != string.Empty)
                     {
                         id = id + ",";
                     }
-                    id = id + tag.Tag.ToString();
+                    id = id + node.Tag.ToString();
                 }
             }
             Settings.settings.defsignID = id;
@@ -298,7 +298,7 @@ namespace FileRecoveryWizard.Controls.FileTypesStep
         private void worker_DoWork(object sender, DoWorkEventArgs e)
         {
             // An empty stored ID list checks every signature, whatever its Enabled flag.
-            bool flag = Settings.settings.defsignID.Length == 0;
+            bool checkAll = Settings.settings.defsignID.Length == 0;
             this.model = new TreeModel();
             foreach (BraviRex.Signatures.Signatures.FileSignatures sig in foto.Signatures.SignaturesList.Values)
             {
@@ -312,69 +312,69 @@ namespace FileRecoveryWizard.Controls.FileTypesStep
                 }
                 // Signatures with no description entry, or with an empty Group, fall under
                 // "Other".
-                string str2 = "Other";
+                string group = "Other";
                 if (ExtHelper.File_Descriptions.ContainsKey(sig.extension))
                 {
                     image = ExtHelper.images.Images[ExtHelper.File_Descriptions[sig.extension].ImageIndex];
                     if (ExtHelper.File_Descriptions[sig.extension].Group != "")
                     {
-                        str2 = ExtHelper.File_Descriptions[sig.extension].Group;
+                        group = ExtHelper.File_Descriptions[sig.extension].Group;
                     }
                 }
-                Node node2 = new Node();
-                foreach (Node node3 in this.model.Nodes)
+                Node groupNode = new Node();
+                foreach (Node existingGroup in this.model.Nodes)
                 {
-                    if (node3.Text != str2)
+                    if (existingGroup.Text != group)
                     {
                         continue;
                     }
-                    node2 = node3;
+                    groupNode = existingGroup;
                     break;
                 }
-                if (node2.Text == "")
+                if (groupNode.Text == "")
                 {
-                    node2 = new Node();
-                    node2.Text = str2;
-                    node2.Image = ExtHelper.images.Images[1];
-                    this.model.Nodes.Add(node2);
+                    groupNode = new Node();
+                    groupNode.Text = group;
+                    groupNode.Image = ExtHelper.images.Images[1];
+                    this.model.Nodes.Add(groupNode);
                 }
-                Node node4 = new Node();
-                foreach (Node node5 in node2.Nodes)
+                Node extNode = new Node();
+                foreach (Node existingExt in groupNode.Nodes)
                 {
-                    if (node5.Text != key)
+                    if (existingExt.Text != key)
                     {
                         continue;
                     }
-                    node4 = node5;
+                    extNode = existingExt;
                     break;
                 }
-                if (node4.Text == "")
+                if (extNode.Text == "")
                 {
-                    node4 = new Node();
-                    node4.Text = key;
-                    node4.Tag = key.ToLower();
-                    node4.Image = image;
-                    node2.Nodes.Add(node4);
+                    extNode = new Node();
+                    extNode.Text = key;
+                    extNode.Tag = key.ToLower();
+                    extNode.Image = image;
+                    groupNode.Nodes.Add(extNode);
                 }
-                string isoExtData = Constants.Settings_FileDescription;
+                string typeName = Constants.Settings_FileDescription;
                 if (sig.filetype != "")
                 {
-                    isoExtData = sig.filetype;
+                    typeName = sig.filetype;
                 }
-                Node node6 = new Node();
-                node6.Tag = sig.ID;
+                Node leaf = new Node();
+                leaf.Tag = sig.ID;
                 // Example: filetype "Word document" with extension "doc" shows as "Word document
                 // [doc]".
-                node6.Text = $"{isoExtData} [{sig.extension}]";
-                node6.Image = image;
-                if (sig.Enabled || flag)
+                leaf.Text = $"{typeName} [{sig.extension}]";
+                leaf.Image = image;
+                if (sig.Enabled || checkAll)
                 {
-                    node6.CheckState = CheckState.Checked;
+                    leaf.CheckState = CheckState.Checked;
                 }
-                node4.Nodes.Add(node6);
+                extNode.Nodes.Add(leaf);
                 // Recomputing ancestors after each leaf keeps the group and extension states
                 // consistent with the leaves added so far.
-                this.CheckParrent(node6);
+                this.CheckParrent(leaf);
             }
         }
     }

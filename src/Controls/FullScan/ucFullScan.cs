@@ -136,18 +136,18 @@ namespace FileRecoveryWizard.Controls.FullScan
             lblInfo.Text = string.Format(Constants.FullScan_ScanProgress, fs.SectorsDone / (fs.SectorsInBlock > 0 ? fs.SectorsInBlock : 1), TotalBlock, fs.SectorsDone, fs.TotalSectors);
             lblEntry.Text = string.Format(Constants.FullScan_KnownTypes, fs.TotalFullScanFiles);
             lblBad.Text = string.Format(Constants.FullScan_BadSectors, 0);
-            long tmpsect = (long)(fs.SectorsDone / (fs.SectorsInBlock > 0 ? fs.SectorsInBlock : 1));
+            long blocksDone = (long)(fs.SectorsDone / (fs.SectorsInBlock > 0 ? fs.SectorsInBlock : 1));
             // The maximum grows to the reported count so the Value assignment below stays in
             // range.
-            if (tmpsect > progress.Maximum)
-                progress.Maximum = (int)tmpsect;
+            if (blocksDone > progress.Maximum)
+                progress.Maximum = (int)blocksDone;
 
-            try { progress.Value = (int)tmpsect; }
+            try { progress.Value = (int)blocksDone; }
             catch { }
 
             // Integer percent, for example 1234 of 4000 blocks gives 30.
-            int p = progress.Value * 100 / progress.Maximum;
-            lblProgress.Text = string.Format(Constants.FullScan_ScanPercet, p);
+            int percent = progress.Value * 100 / progress.Maximum;
+            lblProgress.Text = string.Format(Constants.FullScan_ScanPercet, percent);
 
             // Clearing the remembered size makes CreateMap repaint the bitmap instead of just
             // refreshing the old one.
@@ -199,7 +199,7 @@ namespace FileRecoveryWizard.Controls.FullScan
 
                 // One last tick shows the final counts before the label switches to the completed
                 // text.
-                t_Tick((object)new object(), new EventArgs());
+                t_Tick(new object(), new EventArgs());
                 lblProgress.Text = Constants.FullScan_ScanCompleted;
                 //создаём корень папки для полного сканирования
                 //если корня нет, то его нужно создать
@@ -218,9 +218,8 @@ namespace FileRecoveryWizard.Controls.FullScan
                 drvExplorer.FullElements[333].ReservedFilesInFolder.Add(888);
 
                 //создаём папки с файлами найденными при полном сканировании
-                // The folders start above uint.MaxValue: with no file system the quick scan leaves
-                // MaxID at 666, which put them among the 1000+ IDs TypeFilter and DateFilter give
-                // their own nodes.
+                // The folders start above uint.MaxValue so they stay clear of the 1000+ IDs that
+                // TypeFilter and DateFilter give their own nodes.
                 drvExplorer.MaxID = Math.Max(drvExplorer.MaxID, uint.MaxValue) + (uint)(fs.LostFiles.Count + 100);
                 
                 foreach (RenveTec.FullScan.LostFileInfo fileInfo in fs.LostFiles.Values)
@@ -415,7 +414,7 @@ namespace FileRecoveryWizard.Controls.FullScan
                     j++;
                 }
 
-                ulong tempblock = (ulong)(GetFirstVisibleBlock + i);
+                ulong block = (ulong)(GetFirstVisibleBlock + i);
 
                 if (fs.BlocksInfo != null)
                 {
@@ -423,11 +422,11 @@ namespace FileRecoveryWizard.Controls.FullScan
                     // / SectorInBlock. Otherwise it draws as empty even if info already exists.
                     // Free blocks, blocks with files and other used blocks each get their own
                     // image.
-                    if (fs.BlocksInfo.ContainsKey(tempblock) && fs.SectorsDone / SectorInBlock > tempblock)
+                    if (fs.BlocksInfo.ContainsKey(block) && fs.SectorsDone / SectorInBlock > block)
                     {
-                        if (fs.BlocksInfo[tempblock].IsFree)
+                        if (fs.BlocksInfo[block].IsFree)
                             dc.DrawImage(images.scanEmpty, k * (11), j * (11));
-                        else if (fs.BlocksInfo[tempblock].Files.Count > 0) 
+                        else if (fs.BlocksInfo[block].Files.Count > 0) 
                             dc.DrawImage(images.scanFull, k * (11), j * (11));
                         else
                             dc.DrawImage(images.fat, k * (11), j * (11));
@@ -490,7 +489,7 @@ namespace FileRecoveryWizard.Controls.FullScan
                 {
                     long temp = value / SectorSize;
 
-                    TotalBlock = (long)MaxThumbs;
+                    TotalBlock = MaxThumbs;
 
                     // Sectors per map block are rounded up so the whole disk fits in at most
                     // MaxThumbs cells. Then the block count is rounded up so a partial last block
@@ -656,8 +655,7 @@ namespace FileRecoveryWizard.Controls.FullScan
 
             // Cell index from pixels. With 86 cells per row and the pointer at (30, 25), this is
             // row 2, column 2, so the first visible block + 174.
-            long s = GetFirstVisibleBlock + (p.Y / 11 * GetThumbInLine + p.X / 11);
-            PointerBlock = s;
+            PointerBlock = GetFirstVisibleBlock + (p.Y / 11 * GetThumbInLine + p.X / 11);
             rectInControl = new Rectangle(p.X, p.Y, 11, 11);
 
             int count = 0;

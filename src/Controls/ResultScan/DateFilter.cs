@@ -31,18 +31,17 @@ namespace FileRecoveryWizard.Controls.ResultScan
         {
             // Works on a copy of the values because the loop adds folder entries to elementsList,
             // which would break an enumeration of the dictionary itself.
-            List<TestEDT.FileInformation> fielList = new List<FileInformation>(elementsList.Values);
+            List<TestEDT.FileInformation> fileList = new List<FileInformation>(elementsList.Values);
             // Folder ids count up from 1000, one per new node. The first dated file creates its
             // year as 1000, its month as 1001 and its day as 1002. A later file in a new month of
             // the same year adds only a month and a day, 1003 and 1004. Keys the scan already holds
             // are skipped.
             UInt64 id = 1000;
 
-            int el = fielList.Count;
-            for (int i = el - 1; i >= 0; i--)
+            for (int i = fileList.Count - 1; i >= 0; i--)
             {
                 // Folder entries are skipped; only files are placed in the date tree.
-                if (fielList[i].IsFile)
+                if (fileList[i].IsFile)
                 {
                     string year = "";
                     string month = "";
@@ -53,28 +52,28 @@ namespace FileRecoveryWizard.Controls.ResultScan
                     switch (datetype)
                     {
                         case ucDriveExplorer.DateType.Created:
-                            if (fielList[i].DateCreated == DateTime.MinValue)
+                            if (fileList[i].DateCreated == DateTime.MinValue)
                                 IsNul = true;
-                            year = fielList[i].DateCreated.Year.ToString();
+                            year = fileList[i].DateCreated.Year.ToString();
                             // Month and day become two-digit strings, so 3 becomes "03". They are
                             // also the dictionary keys, so the format must stay the same or
                             // lookups will miss.
-                            month = fielList[i].DateCreated.Month.ToString("00");
-                            day = fielList[i].DateCreated.Day.ToString("00");
+                            month = fileList[i].DateCreated.Month.ToString("00");
+                            day = fileList[i].DateCreated.Day.ToString("00");
                             break;
                         case ucDriveExplorer.DateType.Access:
-                            if (fielList[i].LastAccess == DateTime.MinValue)
+                            if (fileList[i].LastAccess == DateTime.MinValue)
                                 IsNul = true;
-                            year = fielList[i].LastAccess.Year.ToString();
-                            month = fielList[i].LastAccess.Month.ToString("00");
-                            day = fielList[i].LastAccess.Day.ToString("00");
+                            year = fileList[i].LastAccess.Year.ToString();
+                            month = fileList[i].LastAccess.Month.ToString("00");
+                            day = fileList[i].LastAccess.Day.ToString("00");
                             break;
                         case ucDriveExplorer.DateType.Write:
-                            if (fielList[i].DateWrite == DateTime.MinValue)
+                            if (fileList[i].DateWrite == DateTime.MinValue)
                                 IsNul = true;
-                            year = fielList[i].DateWrite.Year.ToString();
-                            month = fielList[i].DateWrite.Month.ToString("00");
-                            day = fielList[i].DateWrite.Day.ToString("00");
+                            year = fileList[i].DateWrite.Year.ToString();
+                            month = fileList[i].DateWrite.Month.ToString("00");
+                            day = fileList[i].DateWrite.Day.ToString("00");
                             break;
                     }
 
@@ -138,23 +137,23 @@ namespace FileRecoveryWizard.Controls.ResultScan
                         switch (datetype)
                         {
                             case ucDriveExplorer.DateType.Access:
-                                fielList[i].ParentAccess_ID = dayId;
-                                if (fielList[i].IsDeleted)
-                                    MarkParrent(fielList[i].ParentAccess_ID);
+                                fileList[i].ParentAccess_ID = dayId;
+                                if (fileList[i].IsDeleted)
+                                    MarkParrent(fileList[i].ParentAccess_ID);
                                 break;
                             case ucDriveExplorer.DateType.Created:
-                                fielList[i].ParentCreate_ID = dayId;
-                                if (fielList[i].IsDeleted)
-                                    MarkParrent(fielList[i].ParentCreate_ID);
+                                fileList[i].ParentCreate_ID = dayId;
+                                if (fileList[i].IsDeleted)
+                                    MarkParrent(fileList[i].ParentCreate_ID);
                                 break;
                             case ucDriveExplorer.DateType.Write:
-                                fielList[i].ParentWrite__ID = dayId;
-                                if (fielList[i].IsDeleted)
-                                    MarkParrent(fielList[i].ParentWrite__ID);
+                                fileList[i].ParentWrite__ID = dayId;
+                                if (fileList[i].IsDeleted)
+                                    MarkParrent(fileList[i].ParentWrite__ID);
                                 break;
                         }
 
-                        elementsList[dayId].ReservedFilesInFolder.Add(fielList[i].FileReference);
+                        elementsList[dayId].ReservedFilesInFolder.Add(fileList[i].FileReference);
                     }
                     else
                     {
@@ -179,23 +178,23 @@ namespace FileRecoveryWizard.Controls.ResultScan
                         switch (datetype)
                         {
                             case ucDriveExplorer.DateType.Access:
-                                fielList[i].ParentAccess_ID = dayId;
-                                if (fielList[i].IsDeleted)
-                                    MarkParrent(fielList[i].ParentAccess_ID);
+                                fileList[i].ParentAccess_ID = dayId;
+                                if (fileList[i].IsDeleted)
+                                    MarkParrent(fileList[i].ParentAccess_ID);
                                 break;
                             case ucDriveExplorer.DateType.Created:
-                                fielList[i].ParentCreate_ID = dayId;
-                                if (fielList[i].IsDeleted)
-                                    MarkParrent(fielList[i].ParentCreate_ID);
+                                fileList[i].ParentCreate_ID = dayId;
+                                if (fileList[i].IsDeleted)
+                                    MarkParrent(fileList[i].ParentCreate_ID);
                                 break;
                             case ucDriveExplorer.DateType.Write:
-                                fielList[i].ParentWrite__ID = dayId;
-                                if (fielList[i].IsDeleted)
-                                    MarkParrent(fielList[i].ParentWrite__ID);
+                                fileList[i].ParentWrite__ID = dayId;
+                                if (fileList[i].IsDeleted)
+                                    MarkParrent(fileList[i].ParentWrite__ID);
                                 break;
                         }
 
-                        elementsList[dayId].ReservedFilesInFolder.Add(fielList[i].FileReference);
+                        elementsList[dayId].ReservedFilesInFolder.Add(fileList[i].FileReference);
                     }
                 }
             }

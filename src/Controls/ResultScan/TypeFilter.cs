@@ -17,14 +17,14 @@ namespace FileRecoveryWizard.Controls.ResultScan
         }
         public List<FileInformation> GetElementsForFolder(string ext)
         {
-            List< FileInformation> subfolders = new List< FileInformation> ();
-            List<FileInformation> l = new List<FileInformation>(elementsList.Values);
-            for (int i = 0; i < l.Count; i++)
+            List< FileInformation> files = new List< FileInformation> ();
+            List<FileInformation> entries = new List<FileInformation>(elementsList.Values);
+            for (int i = 0; i < entries.Count; i++)
             {   
-                if (l[i].IsFile && l[i].Extension == ext ) 
-                    subfolders.Add(l[i]);
+                if (entries[i].IsFile && entries[i].Extension == ext ) 
+                    files.Add(entries[i]);
             }
-            return subfolders;
+            return files;
         }
         public void CreateTree()
         {
