@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using FileRecoveryWizard.Classes.FullScanClasses;
-using FileRecoveryWizard.classes.FileSystem;
 using FileRecoveryWizard.Controls;
 using RenveTec.FullScan;
 using TestEDT;
@@ -71,8 +70,8 @@ namespace FileRecoveryWizard.Tests
         public void NoFileSystemImageIsDeepScannedThroughTheWizard()
         {
             LoadSignatures("");
-            // The RTF at 464 KiB (sector 232): with MaxID left at 666 its folder was keyed 1002, among
-            // the type view's own nodes.
+            // The RTF at 464 KiB (sector 232): its sector folder's key must stay clear of the keys
+            // from 1000 that the type view gives its own nodes.
             string img = TestImages.Raw(1, 4, 8, 29, 40);
             using (frmMain main = new frmMain())
             {
@@ -80,12 +79,12 @@ namespace FileRecoveryWizard.Tests
                 Settings.SelectedDrive = new ImageDrive(img);
                 ucDriveExplorer drv = frmMain.wizard.scanresultStep.ucDriveExplorer1;
                 frmMain.wizard.Step = 4;
-                WaitFor(() => frmMain.wizard.Step == 5 && drv.treeFolder.Root.Children.Count > 0);
+                ScanTests.Pump(() => frmMain.wizard.Step == 5 && drv.treeFolder.Root.Children.Count > 0);
                 Assert.IsType<FileRescueLib.UnknownFS>(drv.FS_total);
                 main.btnNext.PerformClick();
                 main.btnNext.PerformClick();
                 Assert.False(main.btnNext.Enabled);
-                WaitFor(() => frmMain.wizard.Step == 8);
+                ScanTests.Pump(() => frmMain.wizard.Step == 8);
 
                 FileSystem fs = drv.FS_total;
                 byte[] image = File.ReadAllBytes(img);
@@ -105,7 +104,7 @@ namespace FileRecoveryWizard.Tests
                 }
 
                 // The type view, built once the explorer has the results, keeps every sector folder.
-                WaitFor(() => drv.TempFiles == drv.TypeFiles && drv.TypeFiles.ContainsKey(888));
+                ScanTests.Pump(() => drv.TempFiles == drv.TypeFiles && drv.TypeFiles.ContainsKey(888));
                 Assert.All(folders, d => Assert.Same(d, drv.TypeFiles[d.FileReference]));
 
                 // The block holding the PDF lists it.
@@ -147,17 +146,6 @@ namespace FileRecoveryWizard.Tests
                 form.tbSize.Text = "30009";
                 form.btnOK.PerformClick();
                 Assert.Equal(30009, fi.Size);
-            }
-        }
-
-        private static void WaitFor(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(30);
-            while (!done())
-            {
-                Assert.True(DateTime.Now < end, "timed out");
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
             }
         }
     }

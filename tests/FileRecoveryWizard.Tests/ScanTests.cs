@@ -146,7 +146,7 @@ namespace FileRecoveryWizard.Tests
                 Pump(() => main.btnNext.Enabled);
                 Assert.Equal(4, frmMain.wizard.Step);
                 Assert.Same(Settings.SelectedDrive, drv.fsi);
-                Assert.Equal(new ulong[] { 333, 666, 123 }, drv.FullElements.Keys);
+                Assert.Equal(new ulong[] { FileSystem.RootID, FileSystem.LostFilesID, 123 }, drv.FullElements.Keys);
 
                 // Back to the first image: it is scanned again, as the explorer holds the other one.
                 Settings.SelectedDrive = fat;
