@@ -37,16 +37,14 @@ public class Utils
 
     public static string GetVersionShort()
     {
-        String ProductVersion = Application.ProductVersion;
         // Throws if ProductVersion is not a plain dotted version.
-        Version v = new Version(ProductVersion);
+        Version v = new Version(Application.ProductVersion);
         return String.Format("{0:d}.{1:d}", v.Major, v.Minor);
     }
 
     public static String GetVersionUpdate()
     {
-        String ProductVersion = Application.ProductVersion;
-        Version v = new Version(ProductVersion);
+        Version v = new Version(Application.ProductVersion);
         FileInfo info = new FileInfo(Application.ExecutablePath);
         String date = info.LastWriteTime.Date.ToShortDateString();
         // The date is the executable's last write date, not a build stamp, so copying the file
@@ -55,8 +53,7 @@ public class Utils
     }
     public static String GetVersionLang()
     {
-        String ProductVersion = Application.ProductVersion;
-        Version v = new Version(ProductVersion);
+        Version v = new Version(Application.ProductVersion);
         FileInfo info = new FileInfo(Application.ExecutablePath);
         String date = info.LastWriteTime.Date.ToShortDateString();
         return String.Format("{0:d}.{1:d} (Build {2:d}), released on {3:s}", v.Major, v.Minor, v.Revision, date);
@@ -64,8 +61,7 @@ public class Utils
 
     public static String GetVersion()
     {
-        String ProductVersion = Application.ProductVersion;
-        Version v = new Version(ProductVersion);
+        Version v = new Version(Application.ProductVersion);
 
         FileInfo info = new FileInfo(Application.ExecutablePath);
         String date = info.LastWriteTime.Date.ToShortDateString();
@@ -74,8 +70,7 @@ public class Utils
 
     public static String GetVersionLite()
     {
-        String ProductVersion = Application.ProductVersion;
-        Version v = new Version(ProductVersion);
+        Version v = new Version(Application.ProductVersion);
         return String.Format("{0}.{1}", v.Major, v.Minor);
     }
 
