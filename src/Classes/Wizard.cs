@@ -179,6 +179,13 @@ namespace FileRecoveryWizard.Classes
                         frmMain.myForm.btnNext.Enabled = true;
                         break;
                     case 7://FullScan Step
+                        // A quick scan that could not read the drive left no file system, so no deep
+                        // scan starts: step 6 is redrawn, as a cancelled warning keeps step 5.
+                        if (scanresultStep.ucDriveExplorer1.FS_total == null)
+                        {
+                            this.Step = 6;
+                            return;
+                        }
                          // The chosen types become the signature list before the deep scan step is
                          // shown.
                          filetypesStep.CreateSignatureList();

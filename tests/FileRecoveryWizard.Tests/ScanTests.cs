@@ -147,6 +147,11 @@ namespace FileRecoveryWizard.Tests
                 Assert.Equal(4, frmMain.wizard.Step);
                 Assert.Same(Settings.SelectedDrive, drv.fsi);
                 Assert.Equal(new ulong[] { FileSystem.RootID, FileSystem.LostFilesID, 123 }, drv.FullElements.Keys);
+                // Through the results and file types, Next does not start a deep scan of it.
+                main.btnNext.PerformClick();
+                main.btnNext.PerformClick();
+                main.btnNext.PerformClick();
+                Assert.Equal(6, frmMain.wizard.Step);
 
                 // Back to the first image: it is scanned again, as the explorer holds the other one.
                 Settings.SelectedDrive = fat;
