@@ -114,6 +114,13 @@ namespace FileRecoveryWizard.TryOpen
 		}
 		private void TryOpenFile()
 		{
+            // A quick scan that could not read the drive left no file system to recover from, so
+            // nothing starts and the dialog closes.
+            if (frmMain.wizard.scanresultStep.ucDriveExplorer1.FS_total == null)
+            {
+                Close();
+                return;
+            }
             _drv = frmMain.wizard.scanresultStep.ucDriveExplorer1;
 
             // Progress is reset before subscribing so the label counts from zero for this file.

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using _explorer.Tree;
 using FileRecoveryWizard.Controls;
 using FileRecoveryWizard.Controls.DriveExplorer;
+using FileRecoveryWizard.TryOpen;
 using TestEDT;
 using Xunit;
 
@@ -149,6 +150,12 @@ namespace FileRecoveryWizard.Tests
                 Assert.Equal(new ulong[] { FileSystem.RootID, FileSystem.LostFilesID, 123 }, drv.FullElements.Keys);
                 // Through the results and file types, Next does not start a deep scan of it.
                 main.btnNext.PerformClick();
+                // On the results, Try to Open has no file system to recover from: it closes.
+                using (frmTryOpen f = new frmTryOpen())
+                {
+                    f.Show(main);
+                    Pump(() => !f.Visible);
+                }
                 main.btnNext.PerformClick();
                 main.btnNext.PerformClick();
                 Assert.Equal(6, frmMain.wizard.Step);
